@@ -1,0 +1,41 @@
+using DownloadCfdi.WF.Entities;
+using DownloadCfdi.WF.ExecuteProcess.Abstract;
+using DownloadCfdi.WF.Interfaces;
+
+namespace DownloadCfdi.WF.ExecuteProcess
+{
+    /// <summary>
+    /// Opens manually selected issued-invoice files.
+    /// </summary>
+    public class OpenEmitFiles : AOpenFiles, IProcess
+    {
+        #region Implementation of IProcess
+        private System.Windows.Forms.WebBrowser _wbrowser;
+        private const string fileNameSelectedPath = "\\DocumentosManualEmitidos.xml";
+        private const string initialPath = @"C:\";
+        #endregion
+
+        public System.Windows.Forms.WebBrowser WBrowser
+        {
+            get
+            {
+                var result = _wbrowser;
+                return result;
+            }
+            set
+            {
+                _wbrowser = value;
+            }
+        }
+
+        public ExecuteProcessResult ExecuteAction(string guidCompany)
+        {
+
+            // Type code 2 and the issued-documents list file are passed to the shared file opener.
+            var result = OpenSelectedFiles(initialPath, fileNameSelectedPath,2);
+
+
+            return result;
+        }
+    }
+}

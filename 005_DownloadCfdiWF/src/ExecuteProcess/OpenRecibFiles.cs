@@ -1,0 +1,49 @@
+using Microsoft.Win32;
+
+using System.Windows.Forms;
+
+using DownloadCfdi.Bitacora;
+using DownloadCfdi.WF.Interfaces;
+using DownloadCfdi.WF.Entities;
+using DownloadCfdi.WF.ExecuteProcess.Abstract;
+using DownloadCfdi.UserInterface;
+
+namespace DownloadCfdi.WF.ExecuteProcess
+{
+    /// <summary>
+    /// Opens manually selected received-invoice files.
+    /// </summary>
+    public class OpenRecibFiles : AOpenFiles, IProcess
+    {
+
+        #region Implementation of IProcess
+        private System.Windows.Forms.WebBrowser _wbrowser;
+        private const string fileNameSelectedPath = "\\DocumentosManualRecibidos.xml";
+        private const string initialPath = @"C:\";
+        #endregion
+
+        public System.Windows.Forms.WebBrowser WBrowser
+        {
+            get
+            {
+                var result = _wbrowser;
+                return result;
+            }
+            set
+            {
+                _wbrowser = value;
+            }
+        }
+
+        public ExecuteProcessResult ExecuteAction(string guidCompany)
+        {
+
+           // Type code 1 and the received-documents list file are passed to the shared file
+           // opener; OpenEmitFiles passes 2.
+           var result = OpenSelectedFiles(initialPath, fileNameSelectedPath, 1);
+
+
+           return result;
+        }
+    }
+}

@@ -1,0 +1,458 @@
+using AutoMapper.QueryableExtensions;
+using DownloadCfdi.SATWebServices.Comm;
+using Newtonsoft.Json;
+using DownloadCfdi.Utils;
+using DownloadCfdi.Utils.Cache;
+using DownloadCfdi.Schemas.SATWebService;
+using DownloadCfdi.SATWebServices.Config;
+using DownloadCfdi.SATWebServices.Entities;
+using DownloadCfdi.SATWebServices.Entities.Dto;
+using DownloadCfdi.SATWebServices.Entities.Status;
+using DownloadCfdi.SATWebServices.Interfaces;
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using IxreNex.SATWS.CfdiDownload;
+using IxreNex.SATWS.CfdiDownload.Clients.DataLake.Entities;
+using IxreNex.SATWS.CfdiDownload.Models;
+using System.Threading.Tasks;
+using System.IO;
+
+namespace DownloadCfdi.SATWebServices.Services
+{
+    /// <summary>
+    /// Talks to the tax authority's download service and to the platform client. Most public
+    /// methods run through BaseService.Execute so the client gets fresh parameters.
+    /// </summary>
+    public class CFDISATPlatformService : BaseService, ISendDownloadRequest
+    {
+        private static string FORMAT_DATE = "yyyy-MM-dd";
+        private static string TYPE_REQUEST_CFDI = "CFDI";
+        private static string TYPE_REQUEST_METADATA = "Metadata";
+
+        public CFDISATPlatformService()
+        {
+            MapConfig.Initialize();
+        }
+
+        /// <summary>
+        /// typeRequestToDownload 1 puts the taxpayer RFC in the issuer position. Any other value
+        /// puts it in the receiver position. The generated envelope is kept inside solicitud and
+        /// sent by Send.
+        /// </summary>
+        private static string GenerarSolicitud(SatServicesParameters parametersSAT, CfdiDownloadParameter parametersCFDI, string fechaInicial, string fechaFinal, string tipoSolicitud, int typeRequestToDownload)
+        {
+            Solicitud solicitud = new Solicitud(parametersSAT.UrlSolicita);
+            string generate = "";
+            if (typeRequestToDownload == 1)
+            {
+                generate = solicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, parametersCFDI.Rfc, "", fechaInicial, fechaFinal, tipoSolicitud, parametersSAT.token);
+            }
+            else
+            {
+                generate = solicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, "", parametersCFDI.Rfc, fechaInicial, fechaFinal, tipoSolicitud, parametersSAT.token);
+            }
+            return solicitud.Send(null);
+        }
+
+        /// <summary>
+        /// Builds a new VerificaSolicitud for each id. Null responses are dropped, so the result
+        /// can be shorter than requestsId.
+        /// </summary>
+        private static List<GetStatusResultDto> ValidarSolicitud(SatServicesParameters parametersSAT, CfdiDownloadParameter parametersCFDI, List<Guid> requestsId)
+        {
+            List<GetStatusResultDto> responsesStatus = new List<GetStatusResultDto>();
+            foreach (Guid idRequest in requestsId)
+            {
+                VerificaSolicitud verificaSolicitud = new VerificaSolicitud(parametersSAT.UrlVerifica);
+                string generate = verificaSolicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, parametersSAT.token, idRequest.ToString());
+                var response = verificaSolicitud.SendStatus(null);
+                if (response != null)
+                {
+                    responsesStatus.Add(response);
+                }
+            }
+            return responsesStatus;
+        }
+
+        /// <summary>
+        /// Reuses one verifier for every id and returns only the last response. An empty list
+        /// returns "".
+        /// </summary>
+        private static string ValidarSolicitudDescargar(SatServicesParameters parametersSAT, CfdiDownloadParameter parametersCFDI, List<Guid> requestsId)
+        {
+            VerificaSolicitud verificaSolicitud = new VerificaSolicitud(parametersSAT.UrlVerifica);
+            string response = "";
+            foreach (Guid idRequest in requestsId)
+            {
+                string generate = verificaSolicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, parametersSAT.token, idRequest.ToString());
+                response = verificaSolicitud.Send(null);
+            }
+            return response;
+        }
+
+        private static string DescargarSolicitud(SatServicesParameters parametersSAT, CfdiDownloadParameter parametersCFDI, string idPaquete)
+        {
+            DescargarSolicitud descargarSolicitud = new DescargarSolicitud(parametersSAT.UrlDescargar);
+            string generate = descargarSolicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, parametersSAT.token, idPaquete);
+            return descargarSolicitud.Send(null);
+        }
+
+        /// <summary>
+        /// Decodes the base64 package and writes ./Paquetes/&lt;idPaquete&gt;.zip relative to the
+        /// working directory. An existing file of that name is overwritten. Invalid base64 throws
+        /// before any file is created.
+        /// </summary>
+        private static string obtenerSolicitud(string idPaquete, string descargaResponse)
+        {
+            try
+            {
+                string path = "./Paquetes/";
+
+                var bytes = Convert.FromBase64String(descargaResponse);
+
+                Directory.CreateDirectory(path);
+
+                using (var paqueteDescargaStream = File.Create(path + idPaquete + ".zip", bytes.Length))
+                {
+                    paqueteDescargaStream.Write(bytes, 0, bytes.Length);
+
+                    return paqueteDescargaStream.Name;
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Same as obtenerSolicitud: the metadata package is also saved as a .zip under
+        /// ./Paquetes/.
+        /// </summary>
+        public static string obtenerMetadata(string idPaquete, string descargaResponse)
+        {
+            try
+            {
+                string path = "./Paquetes/";
+
+                var bytes = Convert.FromBase64String(descargaResponse);
+
+                Directory.CreateDirectory(path);
+
+                using (var paqueteDescargaStream = File.Create(path + idPaquete + ".zip", bytes.Length))
+                {
+                    paqueteDescargaStream.Write(bytes, 0, bytes.Length);
+
+                    return paqueteDescargaStream.Name;
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// The certificate paths and password are set inside the action because Execute rebuilds
+        /// CfdiDownloadParameter just before running it.
+        /// </summary>
+        public string SendCertificateRequest(RequestServiceParameters request, LocalClientType clientType = LocalClientType.CfdiPlatform)
+        {
+            return Execute(() =>
+            {
+                CfdiDownloadParameter.PathCert = request.PathCert;
+                CfdiDownloadParameter.PathKey = request.PathKey;
+                CfdiDownloadParameter.Password = request.Password;
+
+                Client client = new Client(CfdiDownloadParameter, clientType);
+                Guid idRequest = Guid.Empty;
+                // The client call runs on the thread pool and is waited on synchronously. Its
+                // exceptions reach the caller wrapped in AggregateException.
+                Task.Run(() =>
+                {
+                    idRequest = client.SendRequest(new CfdiRequestConfig
+                    {
+                        EndDate = request.EndDate,
+                        StartDate = request.StartDate,
+                        TypeRequest = request.TypeRequest
+                    });
+                }).Wait();
+                // Guid.Empty comes back only if SendRequest itself returns it.
+                return idRequest.ToString();
+
+            }, request);
+        }
+
+        public IEnumerable<StatusResponseItem> GetStatus(StatusRequest request, LocalClientType clientType = LocalClientType.CfdiPlatform)
+        {
+            return Execute(() =>
+            {
+                var client = new Client(CfdiDownloadParameter, clientType);
+                List<GetStatusResultDto> result = new List<GetStatusResultDto>();
+                Task.Run(() => { result = client.GetStatusOfCollection(request.RequestIDs); }).Wait();
+
+
+                if (result != null)
+                {
+                    // AutoMapper projection relies on the maps registered by MapConfig.Initialize
+                    // in the constructor.
+                    return result.AsQueryable().ProjectTo<StatusResponseItem>().ToList();
+                }
+                return null;
+            }, request);
+        }
+
+        public List<Metadata> SendDownloadRequest(CfdiDownloadDto request, Action<long> refreshAction, LocalClientType clientType = LocalClientType.CfdiPlatform)
+        {
+            return Execute(() =>
+            {
+                CfdiDownloadParameter.Password = request.Password;
+                CfdiDownloadParameter.PathCert = request.Certpath;
+                CfdiDownloadParameter.PathKey = request.Keypath;
+
+                var client = new Client(CfdiDownloadParameter, clientType);
+                List<string> response = new List<string>();
+                RequestRow resRequestRow = Manager.Instance.GetDataRequestByIdRequest(request.IdRequest);
+                // IdRequest must be a valid GUID string, otherwise Guid.Parse throws
+                // FormatException.
+                Task.Run(() => { response = client.GetInfoRequest(Guid.Parse(request.IdRequest)); }).Wait();
+
+                return DownloadFiles(response, request.TempPath, request.DestPath, refreshAction);
+            }, request);
+        }
+
+
+        public void Login(LoginParameters credentials, LocalClientType clientType)
+        {
+            Execute(() =>
+            {
+                CfdiDownloadParameter.UserCredentials = new UserCredentials
+                {
+                    IdentityId = "<identity-id>",
+                    Password = credentials.Password,
+                    User = credentials.User
+                };
+                Client client = new Client(CfdiDownloadParameter, clientType);
+                Guid idRequest = Guid.Empty;
+                Task.Run(() => { client.Login(); }).Wait();
+            }, credentials);
+        }
+
+        /// <summary>
+        /// Runs outside Execute, so CfdiDownloadParameter carries only InitConf values plus the RFC
+        /// and credentials set here.
+        /// </summary>
+        public List<Metadata> RequestAllinOne(LoginParameters credentials, RequestComplexParameters request, LocalClientType clientType, ref bool cancelOption, Action<long> refreshAction)
+        {
+            try
+            {
+                InitConf();
+                CfdiDownloadParameter.Rfc = request.Rfc;
+
+                CfdiDownloadParameter.UserCredentials = new UserCredentials
+                {
+                    Password = credentials.Password,
+                    User = credentials.User
+                };
+
+                Client client = new Client(CfdiDownloadParameter, clientType);
+
+                try
+                {
+                    // In simulated mode no request is sent and a random id is used.
+                    Guid requestId = Guid.NewGuid();
+
+                    // "false" sends a real request. "simulatedStatus" is the only value that
+                    // queries status. Any other value keeps a single default status entry.
+                    if (ConfigurationManager.AppSettings["simulatedRequest"] == "false")
+                    {
+                        requestId = client.SendRequest(new CfdiRequestConfig
+                        {
+                            ComplementType = (ComplementTypeEnum)request.ComplementType,
+                            DocumentStatus = (DocumentStatusEnum)request.DocumentStatus,
+                            DocumentType = (DocumentTypeEnum)request.DocumentType,
+                            EndDate = request.EndDate,
+                            RFCFilter = request.RFCFilter,
+                            StartDate = request.StartDate
+                        });
+                    }
+
+                    // Starts with one default entry so that First() below has an element when
+                    // status is never queried.
+                    List<GetStatusResultDto> statusList = new List<GetStatusResultDto>() { new GetStatusResultDto() };
+
+                    if (ConfigurationManager.AppSettings["simulatedRequest"] == "simulatedStatus")
+                    {
+                        statusList = client.GetStatusOfCollection(new List<Guid>() { requestId });
+                    }
+                    // The status is polled at most 10 times, one second apart, so the wait stops
+                    // after about 10 seconds even if the request is still Accepted. cancelOption
+                    // is a ref, so the loop sees cancellation only when the caller's variable
+                    // changes between checks.
+                    int limitWaiting = 10;
+                    while (statusList.Any(x => x.StatusId == CFDIRequestStatusEnum.Accepted) && limitWaiting > 0 && !cancelOption)
+                    {
+                        Task.Delay(1000).Wait();
+
+                        Task.Run(() =>
+                        {
+                            if (ConfigurationManager.AppSettings["simulatedRequest"] == "simulatedStatus")
+                            {
+                                statusList = client.GetStatusOfCollection(new List<Guid>() { requestId });
+                            }
+                        }).Wait();
+
+                        limitWaiting--;
+                    }
+
+                    if (statusList != null)
+                    {
+                        // Throws if the status query returned an empty list.
+                        var status = statusList.First();
+
+                        if (ConfigurationManager.AppSettings["simulatedUris"] == "true")
+                        {
+                            status.CfdisURLs = new List<string>() { "http://url.com/documents__1.zip", "http://url.com/metadata_2.json" };
+                        }
+
+                        if (status.CfdisURLs != null)
+                        {
+                            return DownloadFiles(status.CfdisURLs, request.TempPath, request.DestPath, refreshAction);
+                        }
+                    }
+                    return null;
+
+                }
+                finally
+                {
+                    client.Logout();
+                }
+            }
+            catch (Exception)
+            {
+                throw;
+            }
+        }
+
+        public DownloadCfdi.SATWebServices.Entities.Status.CountResponse Count(LoginParameters credentials, RequestComplexParameters request, LocalClientType clientType)
+        {
+            return Execute(() =>
+            {
+                CfdiDownloadParameter.UserCredentials = new UserCredentials
+                {
+                    IdentityId = "<identity-id>",
+                    Password = credentials.Password,
+                    User = credentials.User
+                };
+
+                Client client = new Client(CfdiDownloadParameter, clientType);
+                Task.Run(() =>
+                {
+                }).Wait();
+                IxreNex.SATWS.CfdiDownload.Clients.DataLake.Entities.CountResponse result = null;
+                Task.Run(() =>
+                {
+                    result = client.Count(new CfdiRequestConfig
+                    {
+                        ComplementType = (ComplementTypeEnum)request.ComplementType,
+                        DocumentStatus = (DocumentStatusEnum)request.DocumentStatus,
+                        DocumentType = (DocumentTypeEnum)request.DocumentType,
+                        EndDate = request.EndDate,
+                        RFCFilter = request.RFCFilter,
+                        StartDate = request.StartDate
+                    });
+                }).Wait();
+
+                if (result != null)
+                {
+                    return new DownloadCfdi.SATWebServices.Entities.Status.CountResponse
+                    {
+                        CodeError = result.CodeError,
+                        Count = result.Count,
+                        Probability = (int)result.Probability,
+                        ProbabilityId = result.ProbabilityId
+                    };
+                }
+                return null;
+            }, credentials);
+        }
+
+        /// <summary>
+        /// Files are downloaded into a new GUID folder under tempPath. Zips are unpacked into
+        /// destPath, the JSON metadata lists are concatenated in URI order, and then the temp
+        /// folder is removed.
+        /// </summary>
+        private List<Metadata> DownloadFiles(List<string> uris, string tempPath, string destPath, Action<long> refreshAction)
+        {
+            List<Metadata> metadata = new List<Metadata>();
+
+            List<string> files = new List<string>();
+
+            string downloadFolder = Guid.NewGuid().ToString();
+            string finalRelativeDhDownloadPath = Path.Combine(tempPath, downloadFolder);
+
+            int item = 1;
+
+
+            foreach (var uri in uris)
+            {
+                // The item counter numbers files by URI position. For example, the second URI, if
+                // it contains ".zip", becomes "documents__2.zip".
+                string fileName = "<tag>_" + item.ToString();
+                string fileExtention = string.Empty;
+                // A URI that contains neither ".json" nor ".zip" is still downloaded with no
+                // extension but is never processed. A URI that contains both is added to the list
+                // twice.
+                if (uri.Contains(".json"))
+                {
+                    fileName = fileName.Replace("<tag>", "metadata");
+                    fileExtention = "json";
+                    files.Add(finalRelativeDhDownloadPath + "\\" + fileName + "." + fileExtention);
+                }
+
+                if (uri.Contains(".zip"))
+                {
+                    fileName = fileName.Replace("<tag>", "documents_");
+                    fileExtention = "zip";
+                    files.Add(finalRelativeDhDownloadPath + "\\" + fileName + "." + fileExtention);
+                }
+                FileDownloader downloader = new FileDownloader();
+                downloader.DownloadFile(uri, fileExtention, fileName, finalRelativeDhDownloadPath, refreshAction);
+
+                item++;
+            }
+
+            var zipFiles = files.Where(p => p.Contains(".zip"));
+
+            foreach (var zip in zipFiles)
+            {
+                Zip.UnzipAndMove(zip, destPath, 0);
+            }
+
+            var jsonFiles = files.Where(p => p.Contains(".json"));
+
+            foreach (var json in jsonFiles)
+            {
+                var jsonbytes = File.ReadAllBytes(json);
+                string jsonmetadata = Encoding.UTF8.GetString(jsonbytes);
+                // A JSON body of "null" deserializes to null, and AddRange then throws.
+                var list = JsonConvert.DeserializeObject<List<Metadata>>(jsonmetadata);
+                metadata.AddRange(list);
+            }
+            try
+            {
+                // Cleanup failures are ignored so that the metadata is still returned.
+                Directory.Delete(finalRelativeDhDownloadPath, true);
+            }
+            catch (Exception)
+            {
+            }
+
+            return metadata;
+        }
+    }
+}
