@@ -53,12 +53,12 @@ namespace LanvoDor.CryptoGateway.Schema
         }
 
         /// <summary>
-        /// Defaults to RSA2048, so a request that leaves this out still passes Required;
+        /// Defaults to RSA_OAEP_256, so a request that leaves this out still passes Required;
         /// IsEnumInRange rejects numeric values that fall outside the enum.
         /// </summary>
         [Required]
         [IsEnumInRange]
-        public AsymmetricEncryptionAlgorithm WrappingAlgorithmType { get; set; } = AsymmetricEncryptionAlgorithm.RSA2048;
+        public AsymmetricEncryptionAlgorithm WrappingAlgorithmType { get; set; } = AsymmetricEncryptionAlgorithm.RSA_OAEP_256;
 
         /// <summary>
         /// Each array is Base64-encoded here; a null array makes Convert.ToBase64String throw, so

@@ -112,8 +112,9 @@ namespace LanvoDor.CryptoService.Common
 
             rsaProvider.ImportParameters(privateKey);
 
-            // Setting PrivateKey needs the CSP-backed provider, so RSACng is not used here.
-            certificate.PrivateKey = rsaProvider;
+            // A copy of the certificate carries the key: not every runtime lets the PrivateKey
+            // property be set.
+            certificate = certificate.CopyWithPrivateKey(rsaProvider);
 
             // Checked after the key is attached, so a mismatched key is rejected before the
             // certificate reaches the caller.

@@ -80,7 +80,7 @@ namespace DownloadCfdi.Storage
 
         private void InitializeLocalStorage()
         {
-            var db = new LiteDatabase(cstring);
+            using (new LiteDatabase(cstring)) { }
         }
     }
 }

@@ -198,8 +198,9 @@ namespace DownloadCfdi.Storage
             {
                 var col = db.GetCollection<dynamic>("DataQuery");
                 // The new id is the highest stored _id plus one. For example, a highest _id of 7
-                // gives 8.
-                lastId = col.Max("_id").AsInt32;
+                // gives 8; an empty collection gives 1.
+                if (col.Count() > 0)
+                    lastId = col.Max("_id").AsInt32;
                 lastId++;
             }
             return lastId;

@@ -31,7 +31,7 @@ namespace DownloadCfdi.Logger
         /// <param name="message">Message to be written</param>
         /// <param name="method">Method that writes the message</param>
         /// <param name="ex">Exception to be managed, if any; otherwise pass a null value</param>
-        public static void WriteLog(LoggerType loggerType, string message, System.Reflection.MethodBase method, Exception ex)
+        public static void WriteLog(LoggerType loggerType, string message, System.Reflection.MethodBase method, Exception ex = null)
         {
             // Static and reset on every call, so concurrent callers share and overwrite the same
             // buffer.
@@ -39,9 +39,17 @@ namespace DownloadCfdi.Logger
 
             try
             {
-                // With no entry assembly the path stays empty and the Logs folder is resolved
-                // against the current directory.
-                string path = "";
+                getExceptionDetails(ex);
+            }
+            catch
+            {
+
+            }
+
+            try
+            {
+                // With no entry assembly the Logs folder is resolved against the current directory.
+                string path = "Logs";
                 if (Assembly.GetEntryAssembly() != null)
                     path = Path.Combine(
                         new FileInfo(Assembly.GetEntryAssembly().Location).Directory.FullName,
@@ -58,19 +66,10 @@ namespace DownloadCfdi.Logger
 
                 // Each entry starts with a newline, so the first line of a new file is blank;
                 // method must not be null or the entry is dropped.
-                File.AppendAllText(Path.Combine(path, filename), Environment.NewLine + string.Format("{0}-{1}{2}: {3} | {4}", loggerType.ToString(), DateTime.Now.ToString("s"), method.Name, message, ((ex == null) ? "" : ex.StackTrace)));
+                File.AppendAllText(Path.Combine(path, filename), Environment.NewLine + string.Format("{0}-{1}{2}: {3} | {4}", loggerType.ToString(), DateTime.Now.ToString("s"), method.Name, message, ((ex == null) ? "" : detailMessages + " " + ex.StackTrace)));
             }
             catch
             {
-            }
-            // Runs after the file write, so collected details never reach the log file.
-            try
-            {
-                getExceptionDetails(ex);                
-            }
-            catch
-            {
-
             }
         }
         #endregion
@@ -81,6 +80,8 @@ namespace DownloadCfdi.Logger
     {
         Error,
         Informacion,
-        Warning
+        Warning,
+        Info,
+        AddDocuments
     }
 }

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Specialized;
+using System.Configuration;
+using System.IO;
+using System.Reflection;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DownloadCfdi.Tests
+{
+    /// <summary>
+    /// Gives a test its own folder and points an app setting of the program at a value of its own.
+    /// </summary>
+    static class TestSettings
+    {
+        public static string NewFolder()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "DownloadCfdiTests", Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder;
+        }
+
+        public static void Set(string key, string value)
+        {
+            var settings = ConfigurationManager.AppSettings;
+            // Mono builds the collection anew from the loaded configuration on every read.
+            var system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic)?.GetValue(null);
+            if (system?.GetType().GetProperty("Configuration", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(system) is Configuration config)
+            {
+                config.AppSettings.Settings.Remove(key);
+                config.AppSettings.Settings.Add(key, value);
+                return;
+            }
+            typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
+            settings[key] = value;
+        }
+    }
+}
