@@ -214,6 +214,7 @@ namespace massiveprint
 
         static void TerminaDocumento()
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(filePath));
             xDoc.Save(filePath);
         }
 
