@@ -15,18 +15,17 @@ using DownloadCfdi.Schemas.SATWebService;
 using DownloadCfdi.Schemas.Storage;
 using DownloadCfdi.Storage;
 using DownloadCfdi.Storage.Interfaces;
+using LanvoDor.CfdiDownload.Client.Schema;
 using DownloadCfdi.Utils;
 using DownloadCfdi.Utils.Extensions;
 using Quartz;
 using System.Windows.Forms;
-using DownloadCfdi.SATWebServices.Entities.Request;
-using DownloadCfdi.SATWebServices.QueryProvider;
 using DownloadCfdi.SATWebServices.Services;
 using System.Runtime;
 
 namespace DownloadCfdi.SATWebServices
 {
-    public class Manager
+    public partial class Manager
     {
         static object syncRoot = new object();
 
@@ -465,35 +464,6 @@ namespace DownloadCfdi.SATWebServices
                 throw;
             }
             return resultItem;
-        }
-
-        /// <summary>
-        /// Exceptions here are reported through ServicesError instead of being thrown, and the
-        /// returned PollingResponse is always a new, unfilled object.
-        /// </summary>
-        public PollingResponse SendPolling(string pollingParams)
-        {
-            var response = new PollingResponse();
-
-            try
-            {
-                var service = new WSSATCFDI();
-
-                service.Polling(pollingParams);
-            }
-            catch (Exception ex)
-            {
-                ManagerErrorEventArgs eventArgs = new ManagerErrorEventArgs
-                {
-                    Source = "ServiceInvoke",
-                    Error = ex.Message,
-                    ExecptionObj = ex
-                };
-
-                OnServicesError(this, eventArgs);
-            }
-
-            return response;
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace DownloadCfdi.Tests
         public static (byte[] Cer, byte[] Key) MakeFiel(string rfc, string password, DateTime? notAfter = null, int keyUsage = KeyUsage.DigitalSignature | KeyUsage.NonRepudiation | KeyUsage.DataEncipherment | KeyUsage.KeyAgreement)
         {
             var keys = new RsaKeyPairGenerator();
-            keys.Init(new KeyGenerationParameters(new SecureRandom(), 2048));
+            keys.Init(new KeyGenerationParameters(new SecureRandom(), 1024));
             var pair = keys.GenerateKeyPair();
             var name = new X509Name($"CN=CONTRIBUYENTE DE PRUEBA,2.5.4.45={rfc} / XAXX010101000,O=PRUEBA");
             var generator = new X509V3CertificateGenerator();

@@ -2,7 +2,6 @@ using AutoMapper.QueryableExtensions;
 using DownloadCfdi.SATWebServices.Comm;
 using Newtonsoft.Json;
 using DownloadCfdi.Utils;
-using DownloadCfdi.Utils.Cache;
 using DownloadCfdi.Schemas.SATWebService;
 using DownloadCfdi.SATWebServices.Config;
 using DownloadCfdi.SATWebServices.Entities;
@@ -20,6 +19,7 @@ using IxreNex.SATWS.CfdiDownload.Clients.DataLake.Entities;
 using IxreNex.SATWS.CfdiDownload.Models;
 using System.Threading.Tasks;
 using System.IO;
+using LanvoDor.CfdiDownload.Client.Schema;
 
 namespace DownloadCfdi.SATWebServices.Services
 {
@@ -27,134 +27,13 @@ namespace DownloadCfdi.SATWebServices.Services
     /// Talks to the tax authority's download service and to the platform client. Most public
     /// methods run through BaseService.Execute so the client gets fresh parameters.
     /// </summary>
-    public class CFDISATPlatformService : BaseService, ISendDownloadRequest
+    public partial class CFDISATPlatformService : BaseService, ISendDownloadRequest
     {
-        private static string FORMAT_DATE = "yyyy-MM-dd";
-        private static string TYPE_REQUEST_CFDI = "CFDI";
-        private static string TYPE_REQUEST_METADATA = "Metadata";
-
         public CFDISATPlatformService()
         {
             MapConfig.Initialize();
         }
 
-        /// <summary>
-        /// typeRequestToDownload 1 puts the taxpayer RFC in the issuer position. Any other value
-        /// puts it in the receiver position. The generated envelope is kept inside solicitud and
-        /// sent by Send.
-        /// </summary>
-        private static string GenerarSolicitud(SatServicesParameters parametersSAT, CfdiDownloadParameter parametersCFDI, string fechaInicial, string fechaFinal, string tipoSolicitud, int typeRequestToDownload)
-        {
-            Solicitud solicitud = new Solicitud(parametersSAT.UrlSolicita);
-            string generate = "";
-            if (typeRequestToDownload == 1)
-            {
-                generate = solicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, parametersCFDI.Rfc, "", fechaInicial, fechaFinal, tipoSolicitud, parametersSAT.token);
-            }
-            else
-            {
-                generate = solicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, "", parametersCFDI.Rfc, fechaInicial, fechaFinal, tipoSolicitud, parametersSAT.token);
-            }
-            return solicitud.Send(null);
-        }
-
-        /// <summary>
-        /// Builds a new VerificaSolicitud for each id. Null responses are dropped, so the result
-        /// can be shorter than requestsId.
-        /// </summary>
-        private static List<GetStatusResultDto> ValidarSolicitud(SatServicesParameters parametersSAT, CfdiDownloadParameter parametersCFDI, List<Guid> requestsId)
-        {
-            List<GetStatusResultDto> responsesStatus = new List<GetStatusResultDto>();
-            foreach (Guid idRequest in requestsId)
-            {
-                VerificaSolicitud verificaSolicitud = new VerificaSolicitud(parametersSAT.UrlVerifica);
-                string generate = verificaSolicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, parametersSAT.token, idRequest.ToString());
-                var response = verificaSolicitud.SendStatus(null);
-                if (response != null)
-                {
-                    responsesStatus.Add(response);
-                }
-            }
-            return responsesStatus;
-        }
-
-        /// <summary>
-        /// Reuses one verifier for every id and returns only the last response. An empty list
-        /// returns "".
-        /// </summary>
-        private static string ValidarSolicitudDescargar(SatServicesParameters parametersSAT, CfdiDownloadParameter parametersCFDI, List<Guid> requestsId)
-        {
-            VerificaSolicitud verificaSolicitud = new VerificaSolicitud(parametersSAT.UrlVerifica);
-            string response = "";
-            foreach (Guid idRequest in requestsId)
-            {
-                string generate = verificaSolicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, parametersSAT.token, idRequest.ToString());
-                response = verificaSolicitud.Send(null);
-            }
-            return response;
-        }
-
-        private static string DescargarSolicitud(SatServicesParameters parametersSAT, CfdiDownloadParameter parametersCFDI, string idPaquete)
-        {
-            DescargarSolicitud descargarSolicitud = new DescargarSolicitud(parametersSAT.UrlDescargar);
-            string generate = descargarSolicitud.Generate(parametersSAT.certificate, parametersCFDI.Rfc, parametersSAT.token, idPaquete);
-            return descargarSolicitud.Send(null);
-        }
-
-        /// <summary>
-        /// Decodes the base64 package and writes ./Paquetes/&lt;idPaquete&gt;.zip relative to the
-        /// working directory. An existing file of that name is overwritten. Invalid base64 throws
-        /// before any file is created.
-        /// </summary>
-        private static string obtenerSolicitud(string idPaquete, string descargaResponse)
-        {
-            try
-            {
-                string path = "./Paquetes/";
-
-                var bytes = Convert.FromBase64String(descargaResponse);
-
-                Directory.CreateDirectory(path);
-
-                using (var paqueteDescargaStream = File.Create(path + idPaquete + ".zip", bytes.Length))
-                {
-                    paqueteDescargaStream.Write(bytes, 0, bytes.Length);
-
-                    return paqueteDescargaStream.Name;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-        }
-
-        /// <summary>
-        /// Same as obtenerSolicitud: the metadata package is also saved as a .zip under
-        /// ./Paquetes/.
-        /// </summary>
-        public static string obtenerMetadata(string idPaquete, string descargaResponse)
-        {
-            try
-            {
-                string path = "./Paquetes/";
-
-                var bytes = Convert.FromBase64String(descargaResponse);
-
-                Directory.CreateDirectory(path);
-
-                using (var paqueteDescargaStream = File.Create(path + idPaquete + ".zip", bytes.Length))
-                {
-                    paqueteDescargaStream.Write(bytes, 0, bytes.Length);
-
-                    return paqueteDescargaStream.Name;
-                }
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-        }
 
         /// <summary>
         /// The certificate paths and password are set inside the action because Execute rebuilds
@@ -290,11 +169,11 @@ namespace DownloadCfdi.SATWebServices.Services
                         statusList = client.GetStatusOfCollection(new List<Guid>() { requestId });
                     }
                     // The status is polled at most 10 times, one second apart, so the wait stops
-                    // after about 10 seconds even if the request is still Accepted. cancelOption
+                    // after about 10 seconds even if the request is still Pendiente. cancelOption
                     // is a ref, so the loop sees cancellation only when the caller's variable
                     // changes between checks.
                     int limitWaiting = 10;
-                    while (statusList.Any(x => x.StatusId == CFDIRequestStatusEnum.Accepted) && limitWaiting > 0 && !cancelOption)
+                    while (statusList.Any(x => x.StatusId == CFDIRequestStatusEnum.Pendiente) && limitWaiting > 0 && !cancelOption)
                     {
                         Task.Delay(1000).Wait();
 

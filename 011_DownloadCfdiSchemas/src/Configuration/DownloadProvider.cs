@@ -7,6 +7,8 @@ namespace DownloadCfdi.Schemas.Configuration
     {
         SCRAPPING = 1,
         WEB_SERVICES = 2,
-        DATA_LAKE = 3
+        DATA_LAKE = 3,
+        // The platform's web services, answering JSON.
+        Webserviced_Json = WEB_SERVICES
     }
 }

@@ -6,6 +6,9 @@ namespace DownloadCfdi.Schemas.SATWebService
     public enum LocalClientType
     {
         SERVICIOS_SAT = 0,
-        DATA_LAKE = 1
+        DATA_LAKE = 1,
+        // The download platform's services, reached with the FIEL.
+        Default = SERVICIOS_SAT,
+        CfdiPlatform = SERVICIOS_SAT
     }
 }

@@ -224,6 +224,14 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
         }
         #endregion
 
+        /// <summary>
+        /// The download links of a finished request.
+        /// </summary>
+        public List<string> GetInfoRequest(Guid IdRequest)
+        {
+            return GetStatusOfCollection(new List<Guid> { IdRequest }).SelectMany(x => x.CfdisURLs ?? new List<string>()).ToList();
+        }
+
         #region autenticacion
         public bool IsTypeOf(ClientType type)
         {

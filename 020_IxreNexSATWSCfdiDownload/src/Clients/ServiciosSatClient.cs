@@ -141,7 +141,7 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
         /// </summary>
         private DecryptCertificateRequest prepareCertificate()
         {
-            var result = _secretManageClient.GetMasterKeyAsync(LanvoDor.CryptoGateway.Schema.MasterKeyType.Production).Result;
+            var result = _secretManageClient.GetMasterKeyAsync(LanvoDor.CryptoGateway.Schema.MasterKeyType.TransportPrimaryMasterKey).Result;
 
             RSAParameters publicKey = LanvoDor.CryptoService.Common.KeyConversionMethods.PublicKeyFromBase64(result.Base64Key);
 
@@ -155,14 +155,14 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
 
             var sessionKey = cryptoUtils.GenerateSessionKey(32);
 
-            var certEnc = cryptoUtils.Encrypt(pathCert, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AesCbca, "plain text");
-            var keyEnc = cryptoUtils.Encrypt(pathKey, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AesCbca, "plain text");
-            var passEnc = cryptoUtils.Encrypt(passphrase, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AesCbca, "plain text");
+            var certEnc = cryptoUtils.Encrypt(pathCert, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AES, "plain text");
+            var keyEnc = cryptoUtils.Encrypt(pathKey, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AES, "plain text");
+            var passEnc = cryptoUtils.Encrypt(passphrase, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AES, "plain text");
 
             // The algorithm passed in the result must match the one used to wrap the key, or the
             // receiver cannot unwrap the session key.
-            var wrappedSessionKey = cryptoUtils.WrapKey(sessionKey, publicKey, LanvoDor.CryptoService.Common.AsymmetricEncryptionAlgorithm.Rsaesoaepsha256);
-            return new DecryptCertificateRequest(certEnc, keyEnc, passEnc, wrappedSessionKey, (AsymmetricEncryptionAlgorithm)LanvoDor.CryptoService.Common.AsymmetricEncryptionAlgorithm.Rsaesoaepsha256);
+            var wrappedSessionKey = cryptoUtils.WrapKey(sessionKey, publicKey, LanvoDor.CryptoService.Common.AsymmetricEncryptionAlgorithm.RSA_OAEP_256);
+            return new DecryptCertificateRequest(certEnc, keyEnc, passEnc, wrappedSessionKey, (AsymmetricEncryptionAlgorithm)LanvoDor.CryptoService.Common.AsymmetricEncryptionAlgorithm.RSA_OAEP_256);
         }
 
         #region Not Supported

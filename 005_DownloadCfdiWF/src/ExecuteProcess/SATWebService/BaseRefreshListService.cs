@@ -2,7 +2,6 @@ using DownloadCfdi.Common;
 using DownloadCfdi.Logger;
 using DownloadCfdi.Schemas.SATWebService;
 using DownloadCfdi.SATWebServices;
-using FluentSharp.CoreLib;
 using System;
 using System.Linq;
 using System.Reflection;

@@ -1,9 +1,13 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using DownloadCfdi.SATWebServices;
+using DownloadCfdi.Schemas.Configuration;
 using DownloadCfdi.WF.Entities;
+using DownloadCfdi.WF.ExecuteProcess.SATWebService;
 using DownloadCfdi.WF.Interfaces;
 
 namespace DownloadCfdi.UserInterface
@@ -22,6 +26,11 @@ namespace DownloadCfdi.UserInterface
         public frmMain(string guidCompany)
         {
             _guidCompany = guidCompany;
+            Manager.Instance.MainForm = this;
+            Manager.Instance.TopPendingRows = int.Parse(ConfigurationManager.AppSettings["TopPendingRows"]);
+            Manager.Instance.TopHistoryRows = int.Parse(ConfigurationManager.AppSettings["TopHistoryRows"]);
+            Manager.Instance.DownloadProvider = (DownloadProvider)Enum.Parse(typeof(DownloadProvider), ConfigurationManager.AppSettings["DownloadProvider"]);
+
             Text = "Descarga de CFDI";
             Width = 1100;
             Height = 700;
@@ -37,6 +46,7 @@ namespace DownloadCfdi.UserInterface
         {
             WBrowser.Document.Click -= Document_Click;
             WBrowser.Document.Click += Document_Click;
+            new BaseRefreshListService { WBrowser = WBrowser }.RefreshDownloadTable(false, false);
         }
 
         private void Document_Click(object sender, HtmlElementEventArgs e)
@@ -73,6 +83,8 @@ namespace DownloadCfdi.UserInterface
             process.WBrowser = WBrowser;
             var result = process.ExecuteAction(_guidCompany);
 
+            if (result.RefreshRequestPanel)
+                new BaseRefreshListService { WBrowser = WBrowser }.RefreshDownloadTable(false, result.ForceDisplayRequestPanel);
             if (result.reloadPage)
                 WBrowser.Refresh();
             return result;
@@ -80,6 +92,13 @@ namespace DownloadCfdi.UserInterface
 
         private static IProcess CreateProcess(string providerType, string documentType)
         {
+            // A download action names no class: it runs the process of the configured provider.
+            if (providerType == nameof(IType))
+                return typeof(IType).Assembly.GetTypes()
+                    .Where(t => typeof(IType).IsAssignableFrom(t) && typeof(IProcess).IsAssignableFrom(t) && !t.IsAbstract)
+                    .Select(t => (IProcess)Activator.CreateInstance(t))
+                    .First(p => ((IType)p).IsTypeOf(Manager.Instance.DownloadProvider));
+
             var processType = typeof(IProcess).Assembly.GetType(ProcessNamespace + providerType, true);
             // Processes that act on one page row take the row's value in their constructor.
             return processType.GetConstructor(new[] { typeof(object) }) != null
