@@ -1,4 +1,4 @@
-namespace SATScrapper.Web.DigitalStorageServices {
+namespace DownloadCfdi.ADD.DigitalStorageServiceReference {
     using System;
     
     
@@ -94,6 +94,8 @@ namespace SATScrapper.Web.DigitalStorageServices {
         AdditionalNominas,
         
         AdditionalAccounting,
+        
+        ProcessApp,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.7.3190.0")]

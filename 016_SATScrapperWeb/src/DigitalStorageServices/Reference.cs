@@ -1,4 +1,4 @@
-namespace SATScrapper.Web.DigitalStorageServices {
+namespace DownloadCfdi.ADD.DigitalStorageServiceReference {
     using System;
     
     
@@ -1039,4 +1039,82 @@ namespace SATScrapper.Web.DigitalStorageServices {
             return base.Channel.GetListStorageInfo(guidSession);
         }
     }
+
+    // Data types of the contract. The jobs of this program read QueryViewerRows, PVResultHeader and
+    // StorageBasicInfo and send MetadataAppObj; the other types go through no job here and hold no members.
+    public class QueryViewerRows { public int totalHits { get; set; } }
+    public class PVResultHeader { public string PVResultsJSON { get; set; } }
+    public class StorageBasicInfo {
+        public string guidIndex { get; set; }
+        public string aliasIndex { get; set; }
+        public string RFC { get; set; }
+    }
+    public class MetadataAppObj {
+        public string GuidDocument { get; set; }
+        public MetadataApps DataApp { get; set; }
+    }
+    public class MetadataApps {
+        public MetadataAppsAppType AppType { get; set; }
+        public string Value { get; set; }
+    }
+    public class ActualStatus { }
+    public class Acuse { }
+    public class AdditionalNominas { }
+    public class CertificadoPublico { }
+    public class CertificateInfo { }
+    public class Comprobante { }
+    public class Comprobante1 { }
+    public class DocumentRef { }
+    public class Index { }
+    public class IndexInfo { }
+    public class IndexManager { }
+    public class IndexMetadata { }
+    public class IndexSecurityMember { }
+    public class IndexTag { }
+    public class ListHeadersPublicCert { }
+    public class Metadata { }
+    public class MetadataDocumentRef { }
+    public class MetadataDocumentRefs { }
+    public class Paging { }
+    public class RecordCSDStatus { }
+    public class ValidatePublicCerResponse { }
+    public class TermViewer { }
+    public class QueryTerm { }
+    public class Range { }
+    public class PageInfo { }
+    public class SortOrder { }
+    public class PageViewer { }
+
+    public class GetAssociatedDocumentsRPCRequest { public string guidSession; public string guidReference; }
+    public class GetAssociatedDocumentsRPCResponse { public DocumentRef[] GetAssociatedDocumentsRPCResult; }
+    public class RemoveMetadataAppsRequest { public string guidSession; public string[] guidDocuments; public MetadataAppType type; }
+    public class RemoveMetadataAppsResponse { }
+    public class SetDocumentsRequest { public string guidSession; public string objectPath; }
+    public class SetDocumentsResponse { public string[] SetDocumentsResult; }
+    public class SetMetadataAppsRequest { public string guidSession; public MetadataAppObj[] apps; }
+    public class SetMetadataAppsResponse { }
+    public class SetReferencesRequest { public string guidSession; public MetadataDocumentRefs[] references; }
+    public class SetReferencesResponse { }
+    public class SearchTextDocumentRequest { public string indexName; public string keyword; public SearcherParamType searcherParamType; }
+    public class SearchTextDocumentResponse { public string[] SearchTextDocumentResult; }
+    public class IndexQueryRequest { }
+    public class IndexQueryResponse { public string[] IndexQueryResult; }
+    public class IndexComplexQueryRequest { }
+    public class IndexComplexQueryResponse { public string[] IndexComplexQueryResult; }
+    public class GetSecurityIndexRequest { public string index; }
+    public class GetSecurityIndexResponse { public IndexSecurityMember[] GetSecurityIndexResult; }
+    public class GetSecurityIndexSessionRequest { public string guidSession; public string index; }
+    public class GetSecurityIndexSessionResponse { public IndexSecurityMember[] GetSecurityIndexSessionResult; }
+    public class GetTagsIndexRequest { public string index; }
+    public class GetTagsIndexResponse { public IndexTag[] GetTagsIndexResult; }
+    public class GetIndexTermsRequest { public string index; }
+    public class GetIndexTermsResponse { public string[] GetIndexTermsResult; }
+    public class GetIndexTermsValuesRequest { public string index; public string field; }
+    public class GetIndexTermsValuesResponse { public string[] GetIndexTermsValuesResult; }
+    public class SearchByPageViwerRequest { public TermViewer[] terms; public QueryTerm[] QueryTerms; public Range[] range; public PageInfo pageInfo; public SortOrder sort; }
+    public class SearchByPageViwerResponse { public PageViewer SearchByPageViwerResult; }
+    public class SearchTermsGroupByRequest { public TermViewer[] terms; }
+    public class SearchTermsGroupByResponse { public string[] SearchTermsGroupByResult; }
+    public class SearchRankingRequest { public TermViewer[] terms; }
+    public class SearchRankingResponse { public string[] SearchRankingResult; }
 }

@@ -1,0 +1,10 @@
+namespace SaciEntities.Sessions
+{
+    /// <summary>
+    /// Kinds of application that open a session.
+    /// </summary>
+    public enum Type
+    {
+        ElectronicStorage
+    }
+}

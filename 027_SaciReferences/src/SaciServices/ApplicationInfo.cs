@@ -1,0 +1,10 @@
+namespace SaciReferences.SaciServices
+{
+    /// <summary>
+    /// What the store's application server reports about itself.
+    /// </summary>
+    public class ApplicationInfo
+    {
+        public string version { get; set; }
+    }
+}
