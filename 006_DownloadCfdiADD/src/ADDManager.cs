@@ -2,7 +2,7 @@ using DownloadCfdi.ADD.DigitalStorageServiceReference;
 using DownloadCfdi.ADD.Repository;
 using DownloadCfdi.Logger;
 
-using DalrirenEntities.Sessions;
+using SaciEntities.Sessions;
 using SATScrapper.Common;
 using System.Collections.Generic;
 using System.Linq;
@@ -26,15 +26,19 @@ namespace DownloadCfdi.ADD
     using System.Xml;
     using System.Text;
     using System.Reflection;
-    using DalrirenReferences.DalrirenServices;
-    using DalrirenServiceReference;
-    using DalrirenEntities.Sessions.Etc;
+    using SaciReferences.SaciServices;
+    using SaciServiceReference;
+    using SaciEntities.Sessions.Etc;
     using Newtonsoft.Json;
     using LogDoc = DownloadCfdi.Logger.Logger;
     using LoggerType = DownloadCfdi.Logger.LoggerType;
     using Add = DownloadCfdi.Add.Client;
     using Schema = DownloadCfdi.Add.Schemas;
     using LisAddentity = System.Collections.Generic.List<DownloadCfdi.ADD.Entities.DocumentADD>;
+    using Comprobante = DSLCommon.CFDI.Comprobante;
+    using TimbreFiscalDigital = DSLCommon.CFDI.TimbreFiscalDigital;
+    using MetadataType = DSLCommon.MetadataType;
+    using EnumDocumentsType = DownloadCfdi.ADD.Entities.DocumentsTypeSAT;
 
     public class ADDManager : AddManagerUtilities, IADDManager
     {
@@ -48,7 +52,7 @@ namespace DownloadCfdi.ADD
         const string EMPTY_COMBOTEXT = "- - -";
         const int DAYS_SEARCH = 90;
 
-        DalrirenEntities.Sessions.Session _session = null;
+        SaciEntities.Sessions.Session _session = null;
 
         List<Entities.SATReceipt> _ExistingOnADD = null;
 
@@ -56,7 +60,7 @@ namespace DownloadCfdi.ADD
 
         private SATScrapper.Common.ConfigDALRIREN.ConfigurationManagementLocal cm = new SATScrapper.Common.ConfigDALRIREN.ConfigurationManagementLocal();
 
-        public string DalrirenUri
+        public string SaciUri
         {
             get { return cm.endpoint; }
         }
@@ -999,8 +1003,8 @@ namespace DownloadCfdi.ADD
             Session session = new Session();
             session.user = new User();
             session.user.name = USERNAME;
-            session.aplication = new DalrirenEntities.Sessions.Aplication();
-            session.aplication.type = DalrirenEntities.Sessions.Type.ElectronicStorage;
+            session.aplication = new SaciEntities.Sessions.Aplication();
+            session.aplication.type = SaciEntities.Sessions.Type.ElectronicStorage;
 
             return securityService.Login(session);
         }
@@ -1084,7 +1088,7 @@ namespace DownloadCfdi.ADD
             string strVersion = string.Empty;
             try
             {
-                DalrirenServicesClient selSE = new DalrirenServicesClient();
+                SaciServicesClient selSE = new SaciServicesClient();
                                                                           
                 var uri = new Uri(cm.endpoint+"/dalriren");
                 if (Directory.Exists("\\cac\\")) { File.WriteAllText("\\cac\\xml.txt", uri.ToString()); }

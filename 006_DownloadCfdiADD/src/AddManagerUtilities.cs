@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using DownloadCfdi.ADD.Entities;
-using DalrirenReferences.DigitalStorageServices;
-using DownloadCfdi.ADD.AddSchemas;
+using DownloadCfdi.ADD.DigitalStorageServiceReference;
+using DownloadCfdi.Add.Schemas;
 using DSLCommon;
 using Newtonsoft.Json;
 

@@ -1,0 +1,10 @@
+namespace DSLCommon
+{
+    /// <summary>
+    /// Kinds of document body.
+    /// </summary>
+    public enum DocumentType
+    {
+        CFD
+    }
+}

@@ -1,0 +1,10 @@
+namespace DSLCommon
+{
+    /// <summary>
+    /// Status values of a document in the store.
+    /// </summary>
+    public enum MetadataEstatus
+    {
+        Documento_Recibido
+    }
+}

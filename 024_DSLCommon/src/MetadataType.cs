@@ -1,0 +1,10 @@
+namespace DSLCommon
+{
+    /// <summary>
+    /// Kinds of envelope.
+    /// </summary>
+    public enum MetadataType
+    {
+        WSInvoice
+    }
+}
