@@ -31,8 +31,9 @@ namespace DownloadCfdi.WF.ExecuteProcess
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
 
-            // Type code 2 and the issued-documents list file are passed to the shared file opener.
-            var result = OpenSelectedFiles(initialPath, fileNameSelectedPath,2);
+            // Type code 3 (manual issued, as ADDManager.DocumentsType reads that list) and the list
+            // file are passed to the shared file opener.
+            var result = OpenSelectedFiles(initialPath, fileNameSelectedPath,3);
 
 
             return result;

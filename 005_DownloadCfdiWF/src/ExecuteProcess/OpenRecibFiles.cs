@@ -38,9 +38,9 @@ namespace DownloadCfdi.WF.ExecuteProcess
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
 
-           // Type code 1 and the received-documents list file are passed to the shared file
-           // opener; OpenEmitFiles passes 2.
-           var result = OpenSelectedFiles(initialPath, fileNameSelectedPath, 1);
+           // Type code 4 (manual received, as ADDManager.DocumentsType reads that list) and the
+           // list file are passed to the shared file opener; OpenEmitFiles passes 3.
+           var result = OpenSelectedFiles(initialPath, fileNameSelectedPath, 4);
 
 
            return result;
