@@ -13,6 +13,22 @@ namespace DownloadCfdi.Tests
     /// </summary>
     static class TestSettings
     {
+        /// <summary>
+        /// The tests' domain gets this assembly as its entry assembly, as the program's own domain
+        /// has one (the program reads its version from it), and a database of the run's own.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void StartRun()
+        {
+            if (Assembly.GetEntryAssembly() == null)
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(TestSettings).Assembly.Location);
+            Set("DbLocation", NewFolder());
+        }
+
+        static void Main()
+        {
+        }
+
         public static string NewFolder()
         {
             var folder = Path.Combine(Path.GetTempPath(), "DownloadCfdiTests", Guid.NewGuid().ToString("N"));
@@ -34,5 +50,13 @@ namespace DownloadCfdi.Tests
             typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(settings, false);
             settings[key] = value;
         }
+    }
+}
+
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute
+    {
     }
 }
