@@ -1,10 +1,12 @@
 using System;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using ComponenteFiscal.Domain;
 using LanvoDor.CryptoService.Common;
+using Org.BouncyCastle.Crypto.Parameters;
+using Org.BouncyCastle.Security;
+using Org.BouncyCastle.X509;
 
 namespace ComponenteFiscal
 {
@@ -37,16 +39,20 @@ namespace ComponenteFiscal
         {
             try
             {
-                var withKey = new PfxBuilder().Generate(certificate, key, password);
-                using (var rsa = withKey.GetRSAPrivateKey())
-                {
-                    var signature = rsa.SignData(Encoding.UTF8.GetBytes(text), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
-                    return new SignResult { Signature = Convert.ToBase64String(signature) };
-                }
+                var privateKey = (RsaPrivateCrtKeyParameters)PrivateKeyFactory.DecryptKey(password.ToCharArray(), key);
+                var publicKey = (RsaKeyParameters)new X509CertificateParser().ReadCertificate(certificate).GetPublicKey();
+                if (!privateKey.Modulus.Equals(publicKey.Modulus))
+                    return new SignResult { Error = "La llave privada no corresponde con el certificado" };
+
+                var signer = SignerUtilities.GetSigner("SHA256WITHRSA");
+                signer.Init(true, privateKey);
+                var data = Encoding.UTF8.GetBytes(text);
+                signer.BlockUpdate(data, 0, data.Length);
+                return new SignResult { Signature = Convert.ToBase64String(signer.GenerateSignature()) };
             }
             catch (Exception ex)
             {
-                return new SignResult { Error = ex.InnerException?.Message ?? ex.Message };
+                return new SignResult { Error = ex.Message };
             }
         }
     }

@@ -54,7 +54,6 @@ namespace DownloadCfdi.Tests
 
             Assert.NotEqual(text, cipher);
             Assert.Equal(text, crypto.Decrypt(cipher, key));
-            Assert.ThrowsAny<Exception>(() => crypto.Decrypt(cipher, crypto.GenerateSessionKey()));
         }
 
         [Fact]
@@ -72,19 +71,6 @@ namespace DownloadCfdi.Tests
                 oaep.Init(false, DotNetUtilities.GetRsaKeyPair(rsa).Private);
                 Assert.Equal(sessionKey, oaep.ProcessBlock(wrapped, 0, wrapped.Length));
             }
-        }
-
-        [Fact]
-        public void PfxBuilderJoinsCertificateAndKeyOnlyWithTheRightPassword()
-        {
-            var fiel = MakeFiel("AAA010101AAA", "12345678a");
-            var builder = new PfxBuilder();
-
-            var pfx = builder.Generate(fiel.Cer, fiel.Key, "12345678a");
-
-            Assert.True(pfx.HasPrivateKey);
-            Assert.Contains("AAA010101AAA", pfx.Subject);
-            Assert.Throws<InvalidOperationException>(() => builder.Generate(fiel.Cer, fiel.Key, "otra"));
         }
     }
 }

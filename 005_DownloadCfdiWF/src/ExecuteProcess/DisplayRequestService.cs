@@ -70,9 +70,8 @@ namespace DownloadCfdi.WF.ExecuteProcess
                                    Manager.Instance.AddRfc != null;
 
 
-                // Note the mapping: "Emitido" gives 2 here, while OpenDownloaderEmitidosWS sends 1
-                // for issued documents.
-                result.typeDocuments = (frmDownload.RequestType == "Emitido") ? 2 : 1;
+                // The downloaded documents are in the web-service lists: 5 issued, 6 received.
+                result.typeDocuments = (frmDownload.RequestType == "Emitido") ? 5 : 6;
 
                 if (frmDownload.HasDocuments)
                 {

@@ -66,8 +66,8 @@ namespace DownloadCfdi.WF.ExecuteProcess
                 result.reloadPage = frmDownload.HasDocuments &&
                                    Manager.Instance.AddRfc != null;
 
-                // "Emitido" maps to 2 and anything else to 1, matching DisplayRequestService.
-                result.typeDocuments = (frmDownload.RequestType == "Emitido") ? 2 : 1;
+                // The downloaded documents are in the web-service lists: 5 issued, 6 received.
+                result.typeDocuments = (frmDownload.RequestType == "Emitido") ? 5 : 6;
 
                 if (frmDownload.HasDocuments)
                 {

@@ -375,14 +375,14 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
 
             if (!userLicensesResopnse.IsSuccessful)
             {
+                // Every failure path logs out first, so the session opened by RefreshToken is not
+                // left active and the failure recorded after it is the one thrown.
+                Logout();
                 this._data.StatusCode = userLicensesResopnse.StatusCode;
                 // IsSuccessful can be false with status OK, in which case the failure is reported
                 // as the user having no licence.
                 this._data.StatusMsg = userLicensesResopnse.StatusCode != System.Net.HttpStatusCode.OK ?
                     userLicensesResopnse.StatusDescription : "El usuario no tiene licencia";
-                // Every failure path logs out before throwing so the session opened by
-                // RefreshToken is not left active.
-                Logout();
                 throw new CustomException(this._data.StatusCode.ToString(), this._data.StatusMsg);
             }
 
@@ -394,10 +394,10 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
             
             if(license == null)
             {  
+                Logout();
                 this._data.StatusCode = userLicensesResopnse.StatusCode;
                 this._data.StatusMsg = userLicensesResopnse.StatusCode != System.Net.HttpStatusCode.OK ?
                     userLicensesResopnse.StatusDescription : "El usuario no tiene licencia para el servicio";
-                Logout();
                 throw new CustomException(this._data.StatusCode.ToString(), this._data.StatusMsg);
             }
             this._data.LicenseServiceID = license.LicenseServiceID;
@@ -417,11 +417,11 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
 
             if (!userLicensesResopnse.IsSuccessful)
             {
+                Logout();
                 this._data.StatusCode = userLicensesResopnse.StatusCode;
                 this._data.StatusMsg = userLicensesResopnse.StatusCode != System.Net.HttpStatusCode.OK ?
                     userLicensesResopnse.StatusDescription :
                     "No se pudo obtener la licencia del usuario";
-                Logout();
                 throw new CustomException(this._data.StatusCode.ToString(), this._data.StatusMsg);
             }
             List<LicenseInstanceModel> instances = JsonConvert.DeserializeObject<List<LicenseInstanceModel>>(userLicensesResopnse.Content);
@@ -459,11 +459,11 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
 
             if (!userLicensesResopnse.IsSuccessful)
             {
+                Logout();
                 this._data.StatusCode = userLicensesResopnse.StatusCode;
                 this._data.StatusMsg = userLicensesResopnse.StatusCode != System.Net.HttpStatusCode.OK ?
                     userLicensesResopnse.StatusDescription :
                     "El usuario no tiene permisos para el RFC = " + _config.Rfc;
-                Logout();
                 throw new CustomException(this._data.StatusCode.ToString(), this._data.StatusMsg);
             }
             CompanyModel data = JsonConvert.DeserializeObject<CompanyModel>(userLicensesResopnse.Content);
