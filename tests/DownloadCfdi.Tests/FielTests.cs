@@ -17,7 +17,7 @@ namespace DownloadCfdi.Tests
         /// <summary>
         /// Runs the action on the window of type T once it shows, as a user would.
         /// </summary>
-        public static void WhenShown<T>(Action<T> action) where T : Form
+        internal static void WhenShown<T>(Action<T> action) where T : Form
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -33,7 +33,7 @@ namespace DownloadCfdi.Tests
         /// <summary>
         /// Writes a FIEL made by the test as .cer and .key files and returns the row that names them.
         /// </summary>
-        public static FielRow FielFiles(string rfc, string password, DateTime? notAfter = null, int keyUsage = KeyUsage.DigitalSignature | KeyUsage.DataEncipherment | KeyUsage.KeyAgreement)
+        internal static FielRow FielFiles(string rfc, string password, DateTime? notAfter = null, int keyUsage = KeyUsage.DigitalSignature | KeyUsage.DataEncipherment | KeyUsage.KeyAgreement)
         {
             var folder = TestSettings.NewFolder();
             var fiel = CryptoTests.MakeFiel(rfc, password, notAfter, keyUsage);
