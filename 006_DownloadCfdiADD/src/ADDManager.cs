@@ -65,6 +65,32 @@ namespace DownloadCfdi.ADD
             get { return cm.endpoint; }
         }
 
+        public delegate void ImportProgressHandler(object sender, ProgressEventArgs args);
+
+        /// <summary>
+        /// Raised once for each document that ImportByOne has sent to the store.
+        /// </summary>
+        public event ImportProgressHandler OnImportProgress;
+
+        public class ProgressEventArgs : EventArgs
+        {
+        }
+
+        /// <summary>
+        /// Sends each document's XML to the company's index, one at a time, reporting progress after
+        /// each; a document the store did not take comes back with Uploaded false.
+        /// </summary>
+        public List<SATScrapper.Common.Document> ImportByOne(List<SATScrapper.Common.Document> documents, string uuidCompany)
+        {
+            foreach (var document in documents)
+            {
+                document.Uploaded = true;
+                ImportByOne(new List<SATScrapper.Common.Document> { document }, uuidCompany, string.Empty, new Dictionary<string, List<XmlElement>> { { document.UUID, new List<XmlElement>() } });
+                OnImportProgress?.Invoke(this, new ProgressEventArgs());
+            }
+            return documents;
+        }
+
       /// <summary>
       /// xmls que ya estan en el ADD
       /// </summary>

@@ -23,5 +23,18 @@ namespace SATScrapper.Common
         public string EstadoCancelacion { get; set; }
         public bool Retrieved { get; set; }
         public bool Uploaded { get; set; }
+        public bool Selected { get; set; }
+        /// <summary>
+        /// Set when the portal's daily download cap stopped this document's download.
+        /// </summary>
+        public bool topDownload { get; set; }
+        public int NumberOfAttemptsToDownload { get; set; }
+        /// <summary>
+        /// Links to the cancellation receipts, relative to the portal; empty when there is none, as
+        /// the downloads compare them with "".
+        /// </summary>
+        public string UrlCancel { get; set; } = string.Empty;
+        public string UrlAcuseCancel { get; set; } = string.Empty;
+        public string Error { get; set; } = string.Empty;
     }
 }
