@@ -299,7 +299,7 @@ namespace SATScrapper.Web
             this.summit = true;
         }
 
-        private void agregarManejadorABotonEnviar( HtmlDocument aDocumentoHTML )
+        private void agregarManejadorABotonEnviar( System.Windows.Forms.HtmlDocument aDocumentoHTML )
         {
             HtmlElement send = aDocumentoHTML.GetElementById( "buttonFiel" );
             HtmlElement p12 = aDocumentoHTML.GetElementById( "contrasena" );

@@ -7,13 +7,14 @@ using System.Linq;
 using System.Windows.Forms;
 using SATScrapper.Common;
 using SATScrapper.Common.ErrorHandling;
-using IxreNex.ADD;
-using IxreNex.ADD.Utilities;
-using IxreNex.SATWebServices;
+using DownloadCfdi.ADD;
+using DownloadCfdi.ADD.Utilities;
+using DownloadCfdi.SATWebServices;
 using SATScrapper.Web;
-using SATScrapper.UserInterface.Properties;
+using DownloadCfdi.UserInterface;
+using DownloadCfdi.UserInterface.Properties;
 
-using SyvaTec.Bitacora;
+using DownloadCfdi.Bitacora;
 using System.Diagnostics;
 
 
@@ -99,7 +100,7 @@ namespace SATScrapper.UserInterface
             {
                 string provider = "";
                 string sp = string.Empty;
-                IxreNex.ADD.ADDManager manager = new IxreNex.ADD.ADDManager();
+                DownloadCfdi.ADD.ADDManager manager = new DownloadCfdi.ADD.ADDManager();
                 // SaciUri may or may not end in a slash; one is added only when missing so the
                 // service path joins as ".../storageRestServices" without a doubled or missing
                 // separator.
@@ -107,9 +108,9 @@ namespace SATScrapper.UserInterface
                 {
                     sp = "/";
                 }
-                SyvaTec.Add.Client.storageRestServices aServices = new SyvaTec.Add.Client.storageRestServices(companyGuid.ToString(), manager.SaciUri + sp + "storageRestServices");
+                DownloadCfdi.Add.Client.storageRestServices aServices = new DownloadCfdi.Add.Client.storageRestServices(companyGuid.ToString(), manager.SaciUri + sp + "storageRestServices");
 
-                SyvaTec.Add.Schemas.Storage.StorageInfo info = aServices.GetStorageInfo();
+                DownloadCfdi.Add.Schemas.Storage.StorageInfo info = aServices.GetStorageInfo();
                 // A null info or null provider means the store server did not answer; the
                 // constructor throws, so the form is never created in that state.
                 if (info == null || info.provider == null)
@@ -126,6 +127,7 @@ namespace SATScrapper.UserInterface
                     _isLucene = true;
                 }
             }
+            Manager.Instance.AddRfcIsLucene = _isLucene;
             CatalogsAndConfig config = new CatalogsAndConfig();
 
             _configurations = config.CheckConfig();
@@ -179,7 +181,7 @@ namespace SATScrapper.UserInterface
             MessageBox.Show(args.Message);
         }
 
-        private void ImportProgressHandler(object sender, SATScrapper.Web.ADDManager.ProgressEventArgs args)
+        private void ImportProgressHandler(object sender, DownloadCfdi.ADD.ADDManager.ProgressEventArgs args)
         {
             waitForm.lblTitle.Text = "Cargando comprobantes en ADD";
             waitForm.Step();
@@ -279,11 +281,11 @@ namespace SATScrapper.UserInterface
             // temp file name and log type will not match the grid.
             if (frmLogin._typeDocument == "Recibidos")
             {
-                pathTempFileDownloaded = Path.Combine(IxreNex.ADD.ADDManager.GetTempDirectory(2), "DocumentosRecibidos.xml");
+                pathTempFileDownloaded = Path.Combine(DownloadCfdi.ADD.ADDManager.GetTempDirectory(2), "DocumentosRecibidos.xml");
             }
             else
             {
-                pathTempFileDownloaded = Path.Combine(IxreNex.ADD.ADDManager.GetTempDirectory(1), "DocumentosEmitidos.xml");
+                pathTempFileDownloaded = Path.Combine(DownloadCfdi.ADD.ADDManager.GetTempDirectory(1), "DocumentosEmitidos.xml");
             }
 
             List<Document> Downloaded = satRetriever.getItemsProcessed().Where(x => x.Retrieved).ToList();
@@ -300,14 +302,14 @@ namespace SATScrapper.UserInterface
                 // downloaded count.
                 Downloaded.AddRange(satRetriever.getItemsProcessed().Where(x => !x.Retrieved && x.topDownload == false && string.IsNullOrEmpty(x.URL)).ToList());
 
-                IxreNex.ADD.Utilities.Serializer.SerializeObjectToFile(Downloaded, pathTempFileDownloaded);
+                DownloadCfdi.ADD.Utilities.Serializer.SerializeObjectToFile(Downloaded, pathTempFileDownloaded);
             }
             if(DownloadedTop.Count > 0 || DownloadError.Count > 0)
             {
                 // Writes the same Downloaded list as above, so when something did download the
                 // file is written twice with identical content; when nothing did, an empty list is
                 // written.
-                IxreNex.ADD.Utilities.Serializer.SerializeObjectToFile(Downloaded, pathTempFileDownloaded);
+                DownloadCfdi.ADD.Utilities.Serializer.SerializeObjectToFile(Downloaded, pathTempFileDownloaded);
             
             }
           
@@ -600,11 +602,11 @@ namespace SATScrapper.UserInterface
 
                 if (frmLogin._typeDocument == "Recibidos")
                 {
-                    System.IO.File.WriteAllText(IxreNex.ADD.ADDManager.GetTempDirectory(2) + "\\DocumentosRecibidos.xml", json);
+                    System.IO.File.WriteAllText(DownloadCfdi.ADD.ADDManager.GetTempDirectory(2) + "\\DocumentosRecibidos.xml", json);
                 }
                 else
                 {
-                    System.IO.File.WriteAllText(IxreNex.ADD.ADDManager.GetTempDirectory(1) + "\\DocumentosEmitidos.xml", json);
+                    System.IO.File.WriteAllText(DownloadCfdi.ADD.ADDManager.GetTempDirectory(1) + "\\DocumentosEmitidos.xml", json);
                 }
 
             }
@@ -754,11 +756,12 @@ namespace SATScrapper.UserInterface
         /// <summary>
         /// Mirrors each check-box change into the Document so FindFilesToDownload sees it. Header
         /// changes (RowIndex -1) are ignored; FirstOrDefault returning null here would throw on
-        /// assignment.
+        /// assignment. Mono's grid also raises it while Rows.Add fills a new row, before the row's
+        /// UUID cell holds a value; those calls are ignored too.
         /// </summary>
         private void grdDocuments_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex > -1)
+            if (e.RowIndex > -1 && grdDocuments.Rows[e.RowIndex].Cells[2].Value != null)
             {
                 Document document = _documents.FirstOrDefault(x => x.UUID == grdDocuments.Rows[e.RowIndex].Cells[2].Value.ToString());
                 document.Selected = (bool)grdDocuments.Rows[e.RowIndex].Cells[0].Value;
