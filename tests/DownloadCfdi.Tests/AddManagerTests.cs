@@ -33,7 +33,7 @@ namespace DownloadCfdi.Tests
         /// Picks the files in the next open-file dialog: Mono's dialog is a form of its own, so a
         /// timer types the names into it and presses Open. A message box is closed, leaving its text.
         /// </summary>
-        static Timer PickFiles(List<string> messages, params string[] files)
+        internal static Timer PickFiles(List<string> messages, params string[] files)
         {
             // Mono's dialog opens on the user's desktop folder, which a fresh machine may lack.
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
