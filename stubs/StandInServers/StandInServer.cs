@@ -116,7 +116,7 @@ namespace StandInServers
         protected static bool Is(HttpListenerRequest request, string method, string path, string route)
             => request.HttpMethod == method && string.Equals(path, route, StringComparison.OrdinalIgnoreCase);
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             if (_listener.IsListening)
                 _listener.Stop();
