@@ -689,7 +689,7 @@ namespace DownloadCfdi.ADD
                         doc.Estado = "Timbrado";
 
                     var resultRestService = client2.GetDocumentGUID(doc.UUID.ToString());
-                    if (resultRestService.Any())
+                    if (resultRestService != null && resultRestService.Any())
                     {                     
                         var lstStatusApp = client2.GetDocumentInfo(resultRestService.FirstOrDefault().guiddocument);
                         if (lstStatusApp != null && lstStatusApp.Any())
@@ -1022,6 +1022,7 @@ namespace DownloadCfdi.ADD
                 var listCompanies = CompanyRepository.Instance.getCompanies(session.guid);
                 var company = listCompanies
                     .Where(w => w.guidIndex == guidCompany).FirstOrDefault();
+                if (company == null) throw new Exception("No existe la empresa " + guidCompany);
 
                 var session2 = new Session()
                 {
@@ -1030,8 +1031,6 @@ namespace DownloadCfdi.ADD
 
                 var companyId = GetSerialNumber();
                 ObSession ObSessionSmart = new ObSession();
-                // Throws when the company is not found; the catch logs it and returns null, which
-                // callers dereference.
                 ObSessionSmart.Company = company.aliasIndex;
                 ObSessionSmart.CompanyPath = company.guidIndex;
                 ObSessionSmart.ControlTagDalriren = new ControlTagDalriren();
@@ -1062,8 +1061,8 @@ namespace DownloadCfdi.ADD
             {
                 Console.Write(x.Message);
                 LogDoc.WriteLog(LoggerType.AddDocuments, x.Message, MethodInfo.GetCurrentMethod(), x);
+                throw;
             }
-            return null;
         }
 
         public void SaveLatestUpload(List<Entities.SATReceipt> list, string guidCompany)

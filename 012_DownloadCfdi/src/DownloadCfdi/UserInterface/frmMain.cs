@@ -30,6 +30,8 @@ namespace DownloadCfdi.UserInterface
             Manager.Instance.TopPendingRows = int.Parse(ConfigurationManager.AppSettings["TopPendingRows"]);
             Manager.Instance.TopHistoryRows = int.Parse(ConfigurationManager.AppSettings["TopHistoryRows"]);
             Manager.Instance.DownloadProvider = (DownloadProvider)Enum.Parse(typeof(DownloadProvider), ConfigurationManager.AppSettings["DownloadProvider"]);
+            if (!string.IsNullOrEmpty(guidCompany))
+                Manager.Instance.AddRfc = new DownloadCfdi.ADD.ADDManager().GetCompanyRFC(guidCompany);
 
             Text = "Descarga de CFDI";
             Width = 1100;
