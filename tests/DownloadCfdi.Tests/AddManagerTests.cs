@@ -15,7 +15,7 @@ namespace DownloadCfdi.Tests
 {
     public class AddManagerTests
     {
-        static string Cfdi(string folder, string name, string ns, string version, string uuid)
+        internal static string Cfdi(string folder, string name, string ns, string version, string uuid)
         {
             var path = Path.Combine(folder, name);
             File.WriteAllText(path, $@"<?xml version=""1.0"" encoding=""utf-8""?>
