@@ -6,8 +6,17 @@ using Xunit;
 
 namespace DownloadCfdi.Tests
 {
-    public class StorageTests
+    /// <summary>
+    /// Each test stores in a database of its own; the run's database comes back afterwards.
+    /// </summary>
+    public class StorageTests : System.IDisposable
     {
+        readonly string _runDatabase = System.Configuration.ConfigurationManager.AppSettings["DbLocation"];
+
+        public StorageTests() => TestSettings.Set("DbLocation", TestSettings.NewFolder());
+
+        public void Dispose() => TestSettings.Set("DbLocation", _runDatabase);
+
         static object Field(object row, string name) => row.GetType().GetProperty(name).GetValue(row);
 
         static RequestRow Request(string rfc, string guid) => new RequestRow
@@ -19,7 +28,6 @@ namespace DownloadCfdi.Tests
         [Fact]
         public void FielRowsAreStoredListedAndReadWithTheirPassword()
         {
-            TestSettings.Set("DbLocation", TestSettings.NewFolder());
             var storage = new FIELData();
 
             storage.Save(new FielRow { Id = "AAA010101AAA", CertificateName = "a.cer", CertificateFullPath = "/f/a.cer", CertificateB64 = "Q0VS", KeyName = "a.key", KeyFullPath = "/f/a.key", KeyB64 = "S0VZ", Password = "clave" });
@@ -35,7 +43,6 @@ namespace DownloadCfdi.Tests
         [Fact]
         public void RequestsGetConsecutiveIdsFromAnEmptyCollectionOn()
         {
-            TestSettings.Set("DbLocation", TestSettings.NewFolder());
             var storage = new QueryData();
             var first = Request("AAA010101AAA", "g-1");
             var second = Request("BBB010101BBB", "g-2");
