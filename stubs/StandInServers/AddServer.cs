@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.ServiceModel;
+using System.Threading;
 using System.Xml;
 using DownloadCfdi.ADD.DigitalStorageServiceReference;
 using DownloadCfdi.ADD.SaciServiceReference;
@@ -44,7 +45,12 @@ namespace StandInServers
             foreach (var (contract, path) in new[] { (typeof(ISecurityServices), "sacisecurity"), (typeof(ISessionServices), "sessions"),
                 (typeof(IStampService), "fiscal"), (typeof(IDigitalStorage), "digitalstorage"), (typeof(ISaciServices), "dalriren") })
                 _host.AddServiceEndpoint(contract, binding, new Uri(baseUrl + "/" + path), new Uri(baseUrl + "/"));
+            // Opened without the caller's context, so a window's thread that waits on a call does
+            // not also have to serve it.
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
             _host.Open();
+            SynchronizationContext.SetSynchronizationContext(context);
             Listen(baseUrl + "/storageRestServices");
         }
 
