@@ -101,12 +101,10 @@ namespace DownloadCfdi.Tests
                 Assert.Equal(new[] { "EMISORA", "RECEPTORA" }, manager.GetCompanies().Select(c => c.Name));
                 Assert.Equal("RECEPTORA", manager.GetCompanyInfo(CompanyB).Name);
                 Assert.Equal("BBB010101BBB", manager.GetCompanyData(CompanyB).RFC);
-                using (new frmMain(CompanyA))
-                    Assert.Equal("AAA010101AAA", Manager.Instance.AddRfc);
+                Assert.Equal("AAA010101AAA", manager.GetCompanyRFC(CompanyA));
 
                 var unknown = Guid.NewGuid().ToString();
-                using (new frmMain(unknown))
-                    Assert.Null(Manager.Instance.AddRfc);
+                Assert.Null(manager.GetCompanyRFC(unknown));
                 Assert.Null(manager.GetCompanyInfo(unknown));
                 var summary = new LoadingSummary();
                 Assert.Equal("No existe la empresa " + unknown, Assert.ThrowsAny<Exception>(() => Load(3, out _).GetSATReceipts(unknown, ref summary)).Message);

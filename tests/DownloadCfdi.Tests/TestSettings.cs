@@ -15,7 +15,8 @@ namespace DownloadCfdi.Tests
     {
         /// <summary>
         /// The tests' domain gets this assembly as its entry assembly, as the program's own domain
-        /// has one (the program reads its version from it), and a database of the run's own.
+        /// has one (the program reads its version from it), a database of the run's own, and enough
+        /// pool threads for the servers the tests start.
         /// </summary>
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void StartRun()
@@ -23,6 +24,9 @@ namespace DownloadCfdi.Tests
             if (Assembly.GetEntryAssembly() == null)
                 AppDomain.CurrentDomain.ExecuteAssembly(typeof(TestSettings).Assembly.Location);
             Set("DbLocation", NewFolder());
+            // The stand-in servers run in this process and share its thread pool with the program,
+            // whose calls wait on pool threads.
+            System.Threading.ThreadPool.SetMinThreads(32, 32);
         }
 
         static void Main()
