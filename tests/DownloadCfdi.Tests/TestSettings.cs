@@ -23,6 +23,9 @@ namespace DownloadCfdi.Tests
         {
             if (Assembly.GetEntryAssembly() == null)
                 AppDomain.CurrentDomain.ExecuteAssembly(typeof(TestSettings).Assembly.Location);
+            // Mono's System.Web puts its own configuration system in place on first use (the program's
+            // HttpUtility calls), which would drop the settings changed before: it goes first.
+            System.Web.HttpUtility.HtmlEncode(string.Empty);
             Set("DbLocation", NewFolder());
             // The stand-in servers run in this process and share its thread pool with the program,
             // whose calls wait on pool threads.
