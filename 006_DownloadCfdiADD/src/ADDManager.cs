@@ -194,7 +194,7 @@ namespace DownloadCfdi.ADD
             // documents stamped today are included.
             string dy_start = DateTime.Now.AddDays(-DAYS_SEARCH).ToString("s");
             string dy_end = DateTime.Now.AddDays(1).ToString("s");
-            var metadataFields = client.GetDocFieldsUniqueInPeriod(sess.guid, fields, rfc, dy_start, dy_end);
+            var metadataFields = CallService(() => client.GetDocFieldsUniqueInPeriod(sess.guid, fields, rfc, dy_start, dy_end));
             // Distinct on reference types removes only duplicate references unless MetadataField
             // defines equality.
             metadataFields = metadataFields.Distinct().ToArray();
@@ -530,10 +530,10 @@ namespace DownloadCfdi.ADD
                     // hit, so a rerun does not duplicate documents.
                     var queryUUID_Lucene = string.Format("\"uuid:{0}\"", Guid.Parse(document.UUID).ToString());
 
-                    QueryViewerRows rows = selNew.SearchDocument(indexName, queryUUID_Lucene);
+                    QueryViewerRows rows = CallService(() => selNew.SearchDocument(indexName, queryUUID_Lucene));
 
                     if (rows.totalHits == 0)
-                        selNew.IndexFile(indexName, fileName, base64encoded);
+                        CallService(() => selNew.IndexFile(indexName, fileName, base64encoded));
                 }
                 catch (Exception)
                 {
@@ -597,7 +597,7 @@ namespace DownloadCfdi.ADD
 
             // Only the first 20 results are read, so responsible names are taken from that sample
             // only.
-            var luceneResult = selNew.SearchDocumentDSL(sess.guid, strQuery.ToString(), 0, 20, "RFC", false, SortFieldType.STRING, vt);
+            var luceneResult = CallService(() => selNew.SearchDocumentDSL(sess.guid, strQuery.ToString(), 0, 20, "RFC", false, SortFieldType.STRING, vt));
 
             var documentsSAT = JsonConvert.DeserializeObject<List<DocumentADD>>(luceneResult.PVResultsJSON);
             if (documentsSAT != null && documentsSAT.Count() > 0)
@@ -630,7 +630,7 @@ namespace DownloadCfdi.ADD
             }
             // The very large page size fetches every hit; only the first one's GuidDocument is
             // used.
-            var luceneResult = selNew.SearchDocumentDSL(sess.guid, strQuery.ToString(), 0, 99999999, "RFC", false, SortFieldType.STRING, vt);
+            var luceneResult = CallService(() => selNew.SearchDocumentDSL(sess.guid, strQuery.ToString(), 0, 99999999, "RFC", false, SortFieldType.STRING, vt));
 
             var documentsSAT = JsonConvert.DeserializeObject<List<DocumentADD>>(luceneResult.PVResultsJSON);
             if (documentsSAT != null && documentsSAT.Count() > 0)
@@ -668,7 +668,7 @@ namespace DownloadCfdi.ADD
                     List<Entities.SATReceipt> ListTemp = list.GetRange(last, range);
                     // DocumentsExist returns one "0" or "1" string per UUID, in the order sent;
                     // the index i relies on that order to pick the matching receipt.
-                    string[] results = client.DocumentsExist(sess.guid, ListTemp.Select(p => p.UUID).ToArray());
+                    string[] results = CallService(() => client.DocumentsExist(sess.guid, ListTemp.Select(p => p.UUID).ToArray()));
                     int i = 0; summary.Counter = 0; summary.StepMessage = "verificados en el ADD";
                     foreach (var item in results)
                     {
@@ -1020,6 +1020,24 @@ namespace DownloadCfdi.ADD
             return n;
         }
         /// <summary>
+        /// Makes a service call with no synchronization context on the calling thread: Mono's WCF
+        /// client ends its requests through that context, which a window's thread waiting on the
+        /// call can't run. The context is given back afterwards.
+        /// </summary>
+        internal static T CallService<T>(Func<T> call)
+        {
+            var context = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            try { return call(); }
+            finally { System.Threading.SynchronizationContext.SetSynchronizationContext(context); }
+        }
+
+        internal static void CallService(Action call)
+        {
+            CallService(() => { call(); return true; });
+        }
+
+        /// <summary>
         /// Logs in as the fixed user for electronic storage on each call; no session is reused.
         /// </summary>
         private Session getOnlySession()
@@ -1032,7 +1050,7 @@ namespace DownloadCfdi.ADD
             session.aplication = new SaciEntities.Sessions.Aplication();
             session.aplication.type = SaciEntities.Sessions.Type.ElectronicStorage;
 
-            return securityService.Login(session);
+            return CallService(() => securityService.Login(session));
         }
 
         public Session GetSession(string guidCompany)
@@ -1078,7 +1096,7 @@ namespace DownloadCfdi.ADD
                 sessionTemp.guid = session.guid;
                 // Registers the company and licensing data on the server session, keyed
                 // "ObSession", before the session is cached.
-                sessionService.SetValueObSession(sessionTemp, "ObSession", ObSessionSmart);
+                CallService(() => sessionService.SetValueObSession(sessionTemp, "ObSession", ObSessionSmart));
                 // Caches the login session, not session2 or sessionTemp.
                 SessionDALRIREN = session;
                 return session;
@@ -1119,7 +1137,7 @@ namespace DownloadCfdi.ADD
                 if (Directory.Exists("\\cac\\")) { File.WriteAllText("\\cac\\xml.txt", uri.ToString()); }
 
                 selSE.Endpoint.Address = new EndpointAddress(uri);
-                ApplicationInfo appInfo = selSE.GetApplicationInfo();
+                ApplicationInfo appInfo = CallService(() => selSE.GetApplicationInfo());
                 if (appInfo != null)
                     strVersion = appInfo.version;
                 return strVersion;
@@ -1402,7 +1420,7 @@ namespace DownloadCfdi.ADD
 
                             if (lstMetaAppObj.Count > 0)
                             {
-                                selNew.SetMetadataApps(session.guid, lstMetaAppObj.ToArray());
+                                CallService(() => selNew.SetMetadataApps(session.guid, lstMetaAppObj.ToArray()));
                             }
                         }
                         else

@@ -1,8 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
 using DownloadCfdi.ADD;
 using DownloadCfdi.ADD.Entities;
 using DownloadCfdi.ADD.Utilities;
@@ -42,85 +46,124 @@ namespace DownloadCfdi.Tests
             return manager;
         }
 
+        /// <summary>
+        /// Runs the calls where the program makes them: in a window's message loop, on a thread whose
+        /// synchronization context is the window's. A call that hangs there until WCF's one-minute
+        /// timeout fails the test, whatever it returned.
+        /// </summary>
+        internal static void OnWindowThread(Action calls)
+        {
+            Exception error = null;
+            var watch = new Stopwatch();
+            using (var window = new Form())
+            {
+                window.Shown += (s, e) =>
+                {
+                    try
+                    {
+                        Assert.IsType<WindowsFormsSynchronizationContext>(SynchronizationContext.Current);
+                        watch.Start();
+                        calls();
+                        Assert.True(watch.Elapsed < TimeSpan.FromSeconds(45), $"The calls took {watch.Elapsed}.");
+                    }
+                    catch (Exception ex)
+                    {
+                        error = ex;
+                    }
+                    window.Close();
+                };
+                Application.Run(window);
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
+
         [Fact]
         public void UploadedCfdiLeaveThePendingListAndTheRestApiFindsThem()
         {
             using (Start())
-            {
-                var manager = Load(3, out var uuids);
-                var summary = new LoadingSummary();
-                var pending = manager.GetSATReceipts(CompanyA, ref summary).SATReceipts;
-                Assert.Equal(uuids, pending.Select(r => r.UUID));
+                OnWindowThread(() =>
+                {
+                    var manager = Load(3, out var uuids);
+                    var summary = new LoadingSummary();
+                    var pending = manager.GetSATReceipts(CompanyA, ref summary).SATReceipts;
+                    Assert.Equal(uuids, pending.Select(r => r.UUID));
 
-                manager.SaveDocumentADD(ref pending, CompanyA);
+                    manager.SaveDocumentADD(ref pending, CompanyA);
 
-                var again = manager.GetSATReceipts(CompanyA, ref summary);
-                Assert.Empty(again.SATReceipts);
-                Assert.Equal(2, again.ExistsDocuments);
-                Assert.Equal("2 comprobantes ya existen en el ADD y no serán mostrados en esta aplicación.", again.Message.ToString());
+                    var again = manager.GetSATReceipts(CompanyA, ref summary);
+                    Assert.Empty(again.SATReceipts);
+                    Assert.Equal(2, again.ExistsDocuments);
+                    Assert.Equal("2 comprobantes ya existen en el ADD y no serán mostrados en esta aplicación.", again.Message.ToString());
 
-                var rest = new storageRestServices(CompanyA, Endpoint + "/storageRestServices");
-                var guid = Assert.Single(rest.GetDocumentGUID(uuids[0])).guiddocument;
-                Assert.Equal(uuids[0].ToLower(), guid);
-                var info = Assert.Single(rest.GetDocumentInfo(guid));
-                Assert.Equal(("AAA010101AAA", "Timbrado"), (info.rfcemisor, info.metadataestatusapp));
-                Assert.Empty(new storageRestServices(CompanyB, Endpoint + "/storageRestServices").GetDocumentGUID(uuids[0]));
-                var storage = rest.GetStorageInfo();
-                Assert.Equal((CompanyA, "3.1.0.0"), (storage.guid, storage.addversion));
-            }
+                    var rest = new storageRestServices(CompanyA, Endpoint + "/storageRestServices");
+                    var guid = Assert.Single(rest.GetDocumentGUID(uuids[0])).guiddocument;
+                    Assert.Equal(uuids[0].ToLower(), guid);
+                    var info = Assert.Single(rest.GetDocumentInfo(guid));
+                    Assert.Equal(("AAA010101AAA", "Timbrado"), (info.rfcemisor, info.metadataestatusapp));
+                    Assert.Empty(new storageRestServices(CompanyB, Endpoint + "/storageRestServices").GetDocumentGUID(uuids[0]));
+                    var storage = rest.GetStorageInfo();
+                    Assert.Equal((CompanyA, "3.1.0.0"), (storage.guid, storage.addversion));
+                });
         }
 
         [Fact]
         public void MetadataSetOnUploadedCfdiIsReadBack()
         {
             using (Start())
-            {
-                var manager = Load(4, out var uuids);
-                var summary = new LoadingSummary();
-                var pending = manager.GetSATReceipts(CompanyB, ref summary).SATReceipts;
-                manager.SaveDocumentADD(ref pending, CompanyB);
-                pending.ForEach(r => { r.Responsable = "LUIS"; r.Process = "GASTOS"; r.Reference = "REF-1"; r.Observations = "Pagada"; });
+                OnWindowThread(() =>
+                {
+                    var manager = Load(4, out var uuids);
+                    var summary = new LoadingSummary();
+                    var pending = manager.GetSATReceipts(CompanyB, ref summary).SATReceipts;
+                    manager.SaveDocumentADD(ref pending, CompanyB);
+                    pending.ForEach(r => { r.Responsable = "LUIS"; r.Process = "GASTOS"; r.Reference = "REF-1"; r.Observations = "Pagada"; });
 
-                manager.SaveMetadataADD(pending, CompanyB);
+                    manager.SaveMetadataADD(pending, CompanyB);
 
-                var info = new storageRestServices(CompanyB, Endpoint + "/storageRestServices").GetDocumentInfo(uuids[1].ToLower()).Single();
-                Assert.Equal(("REF-1", "Pagada"), (info.referenceapp, info.notesapp));
-                Assert.Equal(new[] { "- - -", "LUIS" }, manager.GetResponsables(CompanyB).Select(i => i.Text));
-                // A new CFDI of the same issuer comes with the responsible and process already used.
-                var next = Load(4, out _).GetSATReceipts(CompanyB, ref summary).SATReceipts;
-                Assert.All(next, r => Assert.Equal(("LUIS", "GASTOS"), (r.Responsable, r.Process)));
-            }
+                    var info = new storageRestServices(CompanyB, Endpoint + "/storageRestServices").GetDocumentInfo(uuids[1].ToLower()).Single();
+                    Assert.Equal(("REF-1", "Pagada"), (info.referenceapp, info.notesapp));
+                    Assert.Equal(new[] { "- - -", "LUIS" }, manager.GetResponsables(CompanyB).Select(i => i.Text));
+                    // A new CFDI of the same issuer comes with the responsible and process already used.
+                    var next = Load(4, out _).GetSATReceipts(CompanyB, ref summary).SATReceipts;
+                    Assert.All(next, r => Assert.Equal(("LUIS", "GASTOS"), (r.Responsable, r.Process)));
+                });
         }
 
         [Fact]
         public void CompaniesComeFromTheStoreAndAnUnknownGuidHasNone()
         {
             using (Start())
-            {
-                var manager = new ADDManager();
-                Assert.Equal(new[] { "EMISORA", "RECEPTORA" }, manager.GetCompanies().Select(c => c.Name));
-                Assert.Equal("RECEPTORA", manager.GetCompanyInfo(CompanyB).Name);
-                Assert.Equal("BBB010101BBB", manager.GetCompanyData(CompanyB).RFC);
-                Assert.Equal("AAA010101AAA", manager.GetCompanyRFC(CompanyA));
+                OnWindowThread(() =>
+                {
+                    var manager = new ADDManager();
+                    Assert.Equal(new[] { "EMISORA", "RECEPTORA" }, manager.GetCompanies().Select(c => c.Name));
+                    Assert.Equal("RECEPTORA", manager.GetCompanyInfo(CompanyB).Name);
+                    Assert.Equal("BBB010101BBB", manager.GetCompanyData(CompanyB).RFC);
+                    // The program's start with a company guid asks the store for its RFC.
+                    using (new frmMain(CompanyA))
+                        Assert.Equal("AAA010101AAA", Manager.Instance.AddRfc);
 
-                var unknown = Guid.NewGuid().ToString();
-                Assert.Null(manager.GetCompanyRFC(unknown));
-                Assert.Null(manager.GetCompanyInfo(unknown));
-                var summary = new LoadingSummary();
-                Assert.Equal("No existe la empresa " + unknown, Assert.ThrowsAny<Exception>(() => Load(3, out _).GetSATReceipts(unknown, ref summary)).Message);
-            }
+                    var unknown = Guid.NewGuid().ToString();
+                    using (new frmMain(unknown))
+                        Assert.Null(Manager.Instance.AddRfc);
+                    Assert.Null(manager.GetCompanyInfo(unknown));
+                    var summary = new LoadingSummary();
+                    Assert.Equal("No existe la empresa " + unknown, Assert.ThrowsAny<Exception>(() => Load(3, out _).GetSATReceipts(unknown, ref summary)).Message);
+                });
         }
 
         [Fact]
         public void OnlyTheCompanysOwnRfcOwnsTheReceipts()
         {
             using (Start())
-            {
-                var receipts = new List<SATReceipt> { new SATReceipt { RFC = "AAA010101AAA", RFCReceptor = "BBB010101BBB" } };
-                Assert.True(new ADDManager { DocumentsType = 3 }.ValidateRFCOwnership(receipts, CompanyA));
-                Assert.False(new ADDManager { DocumentsType = 3 }.ValidateRFCOwnership(receipts, CompanyB));
-                Assert.True(new ADDManager { DocumentsType = 4 }.ValidateRFCOwnership(receipts, CompanyB));
-            }
+                OnWindowThread(() =>
+                {
+                    var receipts = new List<SATReceipt> { new SATReceipt { RFC = "AAA010101AAA", RFCReceptor = "BBB010101BBB" } };
+                    Assert.True(new ADDManager { DocumentsType = 3 }.ValidateRFCOwnership(receipts, CompanyA));
+                    Assert.False(new ADDManager { DocumentsType = 3 }.ValidateRFCOwnership(receipts, CompanyB));
+                    Assert.True(new ADDManager { DocumentsType = 4 }.ValidateRFCOwnership(receipts, CompanyB));
+                });
         }
 
         [Fact]
@@ -128,7 +171,7 @@ namespace DownloadCfdi.Tests
         {
             foreach (var (version, valid) in new[] { ("3.0.9.0", false), ("3.1.0.0", true) })
                 using (Start(version))
-                    Assert.Equal(valid, new ADDManager().ValidateDalrirenVersion());
+                    OnWindowThread(() => Assert.Equal(valid, new ADDManager().ValidateDalrirenVersion()));
         }
     }
 }

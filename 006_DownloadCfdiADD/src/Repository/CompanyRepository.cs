@@ -28,7 +28,7 @@ namespace DownloadCfdi.ADD.Repository
         {
             var client = new DigitalStorageClient();
             client.Endpoint.Address = new EndpointAddress(new Uri(new ConfigurationManagementLocal().endpoint + "/digitalstorage"));
-            _companies = (client.GetListStorageInfo(sessionGuid) ?? new StorageBasicInfo[0]).ToList();
+            _companies = (ADDManager.CallService(() => client.GetListStorageInfo(sessionGuid)) ?? new StorageBasicInfo[0]).ToList();
         }
     }
 }
