@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -10,6 +11,7 @@ using DownloadCfdi.Schemas.Storage;
 using DownloadCfdi.UserInterface;
 using DownloadCfdi.UserInterface.SATWebServices;
 using DownloadCfdi.Utils;
+using DownloadCfdi.WF.Entities;
 using StandInServers;
 using Xunit;
 
@@ -65,17 +67,30 @@ namespace DownloadCfdi.Tests
             var destination = TestSettings.NewFolder();
             var main = new frmMain(string.Empty);
 
+            frmIssuedWS window = null;
             FielTests.WhenShown<frmIssuedWS>(form =>
             {
+                window = form;
                 form.txtRfc.SelectedItem = Rfc;
-                form.txtPassword.Text = "clave123";
                 form.txtDirectory.Text = destination;
+                form.btnAceptar.PerformClick();
+                form.txtPassword.Text = "clave123";
+                form.dtpFechaInicial.Value = new DateTime(2024, 3, 31);
+                form.dtpFechaFinal.Value = new DateTime(2024, 2, 1);
+                form.btnAceptar.PerformClick();
                 form.dtpFechaInicial.Value = new DateTime(2024, 2, 1);
                 form.dtpFechaFinal.Value = new DateTime(2024, 3, 31);
                 form.btnAceptar.PerformClick();
             });
-            var requested = main.ExecuteProcess("IType", "Emitido");
+            var messages = new List<string>();
+            ExecuteProcessResult requested;
+            using (AddManagerTests.PickFiles(messages))
+                requested = main.ExecuteProcess("IType", "Emitido");
             var row = Manager.Instance.GetAllRequestData().OrderBy(r => r.Id).Last();
+            Assert.Equal(new[] { "Indique la contraseña de la FIEL.", "La fecha inicial debe ser anterior a la final." }, messages);
+            // Its message boxes went with the window: Mono's finalizer would otherwise lay the window out
+            // at exit, after its fonts are gone, and end the program with a crash.
+            Assert.Empty(window.OwnedForms);
             Assert.Equal(1, requested.typeDocuments);
             Assert.Equal(("Pendiente", "Emitido", destination), (row.Estado, row.TipoDocumento, row.Directorio));
             Assert.True(Guid.TryParse(row.DownloadGUID, out _));

@@ -56,6 +56,9 @@ namespace DownloadCfdi.UserInterface
             Controls.Add(btnCancelar);
             AcceptButton = btnAceptar;
             CancelButton = btnCancelar;
+            // Mono leaves the message boxes this window owns to the finalizer, which at exit lays this
+            // window out again after its fonts are gone: they go with the window.
+            FormClosed += (s, e) => Array.ForEach(OwnedForms, f => f.Dispose());
         }
 
         private void AddRow(string caption, int top, Image image, Control input)

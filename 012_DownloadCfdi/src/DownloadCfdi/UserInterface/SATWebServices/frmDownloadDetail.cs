@@ -50,6 +50,8 @@ namespace DownloadCfdi.UserInterface.SATWebServices
             Controls.Add(btnCerrar);
             CancelButton = btnCerrar;
             Shown += (s, e) => StartDownload(true);
+            // The message boxes this window owns go with it (see frmIssuedWS).
+            FormClosed += (s, e) => Array.ForEach(OwnedForms, f => f.Dispose());
         }
 
         public void UpdateForm(RequestRow row, string id, string timestamp)

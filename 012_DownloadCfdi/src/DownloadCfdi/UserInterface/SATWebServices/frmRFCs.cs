@@ -57,6 +57,8 @@ namespace DownloadCfdi.UserInterface.SATWebServices
 
             Manager.Instance.LocalStorageErrorEventHandler += ShowError;
             FormClosed += (s, e) => Manager.Instance.LocalStorageErrorEventHandler -= ShowError;
+            // The message boxes this window owns go with it (see frmIssuedWS).
+            FormClosed += (s, e) => Array.ForEach(OwnedForms, f => f.Dispose());
             LoadFiels();
         }
 
