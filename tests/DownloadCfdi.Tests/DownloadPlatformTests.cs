@@ -101,6 +101,14 @@ namespace DownloadCfdi.Tests
             Assert.False(shown.RefreshRequestPanel);
             Assert.Equal("Pendiente", Row(row.DownloadGUID).Estado);
 
+            // Once the platform has finished it, the detail stores "Terminado", the state the panel
+            // offers its download for, and downloads nothing by itself.
+            FielTests.WhenShown<frmDownloadDetail>(form => form.Close());
+            shown = main.ExecuteProcess("DisplayRequestService", row.Id.ToString());
+            Assert.False(shown.RefreshRequestPanel);
+            Assert.Equal("Terminado", Row(row.DownloadGUID).Estado);
+            Assert.Empty(Directory.GetFiles(destination));
+
             var downloaded = main.ExecuteProcess("DownloadRequestService", row.Id.ToString());
 
             Assert.Equal("Descargado", Row(row.DownloadGUID).Estado);
@@ -110,6 +118,36 @@ namespace DownloadCfdi.Tests
             Assert.Contains("CFDI descargados:                2", File.ReadAllText(Path.Combine(destination, $"Bitacora_{row.Id:00000}.txt")));
             var listed = Serializer.DeserializeObjectFromFile<System.Collections.Generic.List<SATScrapper.Common.Document>>(ADDManager.GetTempDirectory(5) + @"\DocumentosWSEmitidos.xml");
             Assert.Equal(uuids.OrderBy(u => u), listed.Select(d => d.UUID).OrderBy(u => u));
+        }
+
+        [Fact]
+        public void TheDetailOffersTheDownloadOfAFinishedRequestOnItsButton()
+        {
+            var uuid = Guid.NewGuid().ToString().ToUpper();
+            AddManagerTests.Cfdi(_cfdiFolder, "a.xml", "http://www.sat.gob.mx/cfd/4", "4.0", uuid);
+            var destination = TestSettings.NewFolder();
+            var response = Manager.Instance.SendRequest(Request(1));
+            Manager.Instance.AddNewRequestByDynamic(new RequestRow { Rfc = Rfc, DownloadGUID = response.OperationID, Fecha = "2026/12/01", Hora = "10:00", FechaInicial = "01/02/2024", FechaFinal = "31/03/2024", Estado = "Pendiente", TipoDocumento = "Emitido", Error = "", RfcReceptor = "", EstadoComprobante = "", TipoComprobante = "CFDI", Directorio = destination });
+            var id = Row(response.OperationID).Id.ToString();
+            var main = new frmMain(string.Empty);
+            var offered = new List<bool>();
+
+            FielTests.WhenShown<frmDownloadDetail>(form => { offered.Add(form.btnDescargar.Visible); form.Close(); });
+            main.ExecuteProcess("DisplayRequestService", id);
+            FielTests.WhenShown<frmDownloadDetail>(form =>
+            {
+                offered.Add(form.btnDescargar.Visible);
+                form.btnDescargar.PerformClick();
+                offered.Add(form.btnDescargar.Visible);
+                form.Close();
+            });
+            var result = main.ExecuteProcess("DisplayRequestService", id);
+
+            Assert.Equal(new[] { false, true, false }, offered);
+            Assert.Equal("Descargado", Row(response.OperationID).Estado);
+            Assert.True(File.Exists(Path.Combine(destination, uuid + ".xml")));
+            Assert.True(result.RefreshRequestPanel);
+            Assert.Equal(5, result.typeDocuments);
         }
 
         [Fact]

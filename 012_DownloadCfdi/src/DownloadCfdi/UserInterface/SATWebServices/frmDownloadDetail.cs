@@ -16,7 +16,7 @@ namespace DownloadCfdi.UserInterface.SATWebServices
 {
     /// <summary>
     /// One stored request: shows it, asks the platform for its status and, once the request is
-    /// finished, downloads its documents into the request's folder.
+    /// finished, offers to download its documents into the request's folder.
     /// </summary>
     public class frmDownloadDetail : Form
     {
@@ -25,6 +25,7 @@ namespace DownloadCfdi.UserInterface.SATWebServices
         private RequestRow _request;
         private readonly Label _lblDetalle;
         internal Label lblEstado;
+        internal Button btnDescargar;
 
         public bool HasDocuments { get; private set; }
 
@@ -49,6 +50,9 @@ namespace DownloadCfdi.UserInterface.SATWebServices
             var btnCerrar = new Button { Text = "Cerrar", Image = Properties.Resources.salir, ImageAlign = ContentAlignment.MiddleLeft, Location = new Point(312, 150), Size = new Size(96, 30), DialogResult = DialogResult.Cancel };
             Controls.Add(btnCerrar);
             CancelButton = btnCerrar;
+            btnDescargar = new Button { Text = "Descargar", Image = Properties.Resources.Descargar, ImageAlign = ContentAlignment.MiddleLeft, Location = new Point(208, 150), Size = new Size(96, 30), Visible = false };
+            btnDescargar.Click += (s, e) => StartDownload(true, true);
+            Controls.Add(btnDescargar);
             Shown += (s, e) => StartDownload(true);
             // The message boxes this window owns go with it (see frmIssuedWS).
             FormClosed += (s, e) => Array.ForEach(OwnedForms, f => f.Dispose());
@@ -64,10 +68,13 @@ namespace DownloadCfdi.UserInterface.SATWebServices
         }
 
         /// <summary>
-        /// Asks the platform for the request's status and moves its Estado on; a finished request
-        /// is downloaded. With show, failures are also shown to the user.
+        /// Asks the platform for the request's status and moves its Estado on. Without show, a
+        /// finished request is downloaded; with show, it stays "Terminado" and the window offers its
+        /// download, and failures are also shown to the user.
         /// </summary>
-        public void StartDownload(bool show)
+        public void StartDownload(bool show) => StartDownload(show, !show);
+
+        private void StartDownload(bool show, bool download)
         {
             if (_request == null) return;
             string error = null;
@@ -76,13 +83,14 @@ namespace DownloadCfdi.UserInterface.SATWebServices
                 var status = Manager.Instance.GetStatus(new StatusRequest { Rfc = _request.Rfc, RequestIDs = new List<Guid> { Guid.Parse(_request.DownloadGUID) } }).First();
                 error = status.Errormessage;
                 var estado = EstadoOf(status.StatusID);
-                SetEstado(estado == "Terminado" ? Download() : estado, error);
+                SetEstado(estado == "Terminado" && download ? Download() : estado, error);
             }
             catch (Exception ex)
             {
                 error = ex.Message;
                 SetEstado("Fallida", error);
             }
+            btnDescargar.Visible = _request.Estado == "Terminado";
             if (show && error != null)
                 MessageBox.Show(this, error, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
