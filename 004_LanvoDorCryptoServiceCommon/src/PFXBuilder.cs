@@ -62,8 +62,8 @@ namespace LanvoDor.CryptoService.Common
         }
 
         /// <summary>
-        /// Turns a password-protected PKCS#8 key into a CSP blob. On any failure it returns the
-        /// input unchanged, so callers cannot tell a wrong password from success by the result.
+        /// Turns a password-protected PKCS#8 key into a CSP blob. A wrong password or a malformed
+        /// key throws a CryptographicException with the cause inside.
         /// </summary>
         public byte[] DecryptPrivateKey(byte[] privateKey, string keyPass)
         {
@@ -84,7 +84,7 @@ namespace LanvoDor.CryptoService.Common
             }
             catch (Exception)
             {
-                return privateKey;
+                throw;
             }
 
         }

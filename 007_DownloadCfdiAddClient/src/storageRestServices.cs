@@ -85,7 +85,7 @@ namespace DownloadCfdi.Add.Client
                 if (response == null || string.IsNullOrWhiteSpace(response.Content))
                 {
                     error.cause = "El Servidor de Aplicaciones Britevex no responde, favor de verificarlo.";
-                    throw new Exception(error.message);
+                    throw new Exception(error.cause);
 
                 }
 

@@ -57,6 +57,14 @@ namespace DownloadCfdi.Tests
         }
 
         [Fact]
+        public void AWrongPasswordDoesNotOpenThePrivateKey()
+        {
+            var fiel = MakeFiel("AAA010101AAA", "clave123");
+
+            Assert.Throws<CryptographicException>(() => new PfxBuilder().DecryptPrivateKey(fiel.Key, "otra"));
+        }
+
+        [Fact]
         public void WrappedSessionKeyOpensWithThePrivateKey()
         {
             var crypto = new CryptoUtils();

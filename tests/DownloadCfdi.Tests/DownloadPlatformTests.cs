@@ -6,12 +6,15 @@ using System.Linq;
 using DownloadCfdi.ADD;
 using DownloadCfdi.ADD.Utilities;
 using DownloadCfdi.SATWebServices;
+using DownloadCfdi.SATWebServices.Comm;
+using DownloadCfdi.SATWebServices.Events;
 using DownloadCfdi.Schemas.SATWebService;
 using DownloadCfdi.Schemas.Storage;
 using DownloadCfdi.UserInterface;
 using DownloadCfdi.UserInterface.SATWebServices;
 using DownloadCfdi.Utils;
 using DownloadCfdi.WF.Entities;
+using IxreNex.SATWS.CfdiDownload;
 using StandInServers;
 using Xunit;
 
@@ -85,7 +88,11 @@ namespace DownloadCfdi.Tests
             var messages = new List<string>();
             ExecuteProcessResult requested;
             using (AddManagerTests.PickFiles(messages))
+            {
                 requested = main.ExecuteProcess("IType", "Emitido");
+                // The process's error handlers went with it: a later error shows no message of its own.
+                Manager.Instance.OnServicesError(this, new ManagerErrorEventArgs { Error = "Sin servicio" });
+            }
             var row = Manager.Instance.GetAllRequestData().OrderBy(r => r.Id).Last();
             Assert.Equal(new[] { "Indique la contraseña de la FIEL.", "La fecha inicial debe ser anterior a la final." }, messages);
             // Its message boxes went with the window: Mono's finalizer would otherwise lay the window out
@@ -151,6 +158,21 @@ namespace DownloadCfdi.Tests
         }
 
         [Fact]
+        public void ARequestIdThatIsNoNumberIsShownAsAnErrorByTheDetailAndTheDownload()
+        {
+            Manager.Instance.AddNewRequestByDynamic(new RequestRow { Rfc = Rfc, DownloadGUID = Guid.NewGuid().ToString(), Fecha = "2026/12/01", Hora = "10:00", FechaInicial = "01/02/2024", FechaFinal = "31/03/2024", Estado = "Pendiente", TipoDocumento = "Emitido", Error = "", RfcReceptor = "", EstadoComprobante = "", TipoComprobante = "CFDI", Directorio = TestSettings.NewFolder() });
+            var main = new frmMain(string.Empty);
+            var messages = new List<string>();
+
+            using (AddManagerTests.PickFiles(messages))
+                foreach (var process in new[] { "DisplayRequestService", "DownloadRequestService" })
+                    Assert.False(main.ExecuteProcess(process, "abc").RefreshRequestPanel);
+
+            var error = Assert.ThrowsAny<FormatException>(() => int.Parse("abc")).Message;
+            Assert.Equal(new[] { error, error }, messages);
+        }
+
+        [Fact]
         public void AFinishedRequestWithoutAPackageIsNotAvailable()
         {
             var response = Manager.Instance.SendRequest(Request(2));
@@ -178,6 +200,22 @@ namespace DownloadCfdi.Tests
 
             Assert.Contains("400", Assert.ThrowsAny<Exception>(() => Manager.Instance.SendRequest(Request(1, password: "otra"))).Message);
             Assert.Contains("403", Assert.ThrowsAny<Exception>(() => Manager.Instance.SendRequest(Request(1, rfc: "OTR010101AB1"))).Message);
+        }
+
+        [Fact]
+        public void TwoCallersConfiguredTogetherEachSendWithTheirOwnFiel()
+        {
+            CfdiDownloadParameter Parameter(string password) => new CfdiDownloadParameter
+            {
+                Url = Setting("urlplatformservicescfdi"), UrlCriptoGateway = Setting("urlplatformservicescertificate"), Token = AppKeyGenerator.Token,
+                Rfc = Rfc, PathCert = _fiel.CertificateB64, PathKey = _fiel.KeyB64, Password = password
+            };
+            var request = new CfdiRequestConfig { StartDate = new DateTime(2024, 2, 1), EndDate = new DateTime(2024, 3, 31), TypeRequest = 1 };
+            var right = new Client(Parameter("clave123"), LocalClientType.CfdiPlatform);
+            var wrong = new Client(Parameter("otra"), LocalClientType.CfdiPlatform);
+
+            Assert.NotEqual(Guid.Empty, right.SendRequest(request));
+            Assert.Contains("400", Assert.ThrowsAny<Exception>(() => wrong.SendRequest(request)).Message);
         }
 
         [Fact]

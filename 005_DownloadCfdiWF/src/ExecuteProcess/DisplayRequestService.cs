@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using DownloadCfdi.ADD;
 using DownloadCfdi.Bitacora;
 using DownloadCfdi.SATWebServices;
@@ -48,16 +49,16 @@ namespace DownloadCfdi.WF.ExecuteProcess
                 {
                 }
 
-                var frmDownload = new frmDownloadDetail("", companyGuid);
+                using var frmDownload = new frmDownloadDetail("", companyGuid);
 
                 var requests = Manager.Instance.GetAllRequestData();
                 foreach (var rq in requests)
                 {
                     // Parsing inside the loop means a non-numeric ID throws on the first request,
-                    // and the outer catch then returns an empty result.
+                    // and the outer catch shows the error and returns an empty result.
                     if (rq.Id.Equals(int.Parse(_id)))
                     {
-                        frmDownload.UpdateForm(rq, _id, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                        frmDownload.UpdateForm(rq, _id, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
                 }
 
@@ -78,8 +79,9 @@ namespace DownloadCfdi.WF.ExecuteProcess
                     result.RefreshRequestPanel = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return result;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using DownloadCfdi.ADD;
 using DownloadCfdi.Bitacora;
 using DownloadCfdi.SATWebServices;
@@ -51,10 +52,10 @@ namespace DownloadCfdi.WF.ExecuteProcess
                 var requests = Manager.Instance.GetAllRequestData();
                 foreach (var rq in requests)
                 {
-                    // A non-numeric ID throws here and ends in the empty catch below.
+                    // A non-numeric ID throws here; the catch below shows the error.
                     if (rq.Id.Equals(int.Parse(_id)))
                     {
-                        frmDownload.UpdateForm(rq, _id, DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss"));
+                        frmDownload.UpdateForm(rq, _id, DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
                     }
                 }
 
@@ -74,8 +75,9 @@ namespace DownloadCfdi.WF.ExecuteProcess
                     result.RefreshRequestPanel = true;
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return result;
         }

@@ -59,17 +59,19 @@ namespace DownloadCfdi.WF.ExecuteProcess
         public DownloadCfdi.WF.Entities.ExecuteProcessResult ExecuteAction(string guidCompany)
         {
             bool hasError = false;
-            //Event handlers
-            Manager.Instance.LocalStorageErrorEventHandler += delegate(object s, ManagerErrorEventArgs e)
+            //Event handlers, removed again when the process ends
+            EventHandler<ManagerErrorEventArgs> localStorageError = delegate(object s, ManagerErrorEventArgs e)
             {
                 MessageBox.Show(e.Error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 hasError = true;
             };
-            Manager.Instance.ServicesErrorEventHandler += delegate (object s, ManagerErrorEventArgs e)
+            EventHandler<ManagerErrorEventArgs> servicesError = delegate (object s, ManagerErrorEventArgs e)
             {
                 MessageBox.Show(e.Error, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 hasError = true;
             };
+            Manager.Instance.LocalStorageErrorEventHandler += localStorageError;
+            Manager.Instance.ServicesErrorEventHandler += servicesError;
 
             // The initial 0 is always overwritten: "Emitido" gives 1, any other value including
             // null gives 2.
@@ -94,7 +96,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
                 bool isvalid = !hasError;
                 if (isvalid)
                 {
-                    var frmW = new frmIssuedWS(Manager.Instance.RfcForDownloads, DocumentType, Manager.Instance.AddRfc);
+                    using var frmW = new frmIssuedWS(Manager.Instance.RfcForDownloads, DocumentType, Manager.Instance.AddRfc);
                     var dlgr = frmW.ShowDialog();
                     if(dlgr == DialogResult.Cancel){
                         // A cancelled dialog returns the result without sending a request.
@@ -169,6 +171,8 @@ namespace DownloadCfdi.WF.ExecuteProcess
             finally
             {
                 _waitForm.Close();
+                Manager.Instance.LocalStorageErrorEventHandler -= localStorageError;
+                Manager.Instance.ServicesErrorEventHandler -= servicesError;
             }
 
             #endregion

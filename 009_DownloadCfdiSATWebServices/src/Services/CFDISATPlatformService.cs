@@ -145,8 +145,8 @@ namespace DownloadCfdi.SATWebServices.Services
                     // In simulated mode no request is sent and a random id is used.
                     Guid requestId = Guid.NewGuid();
 
-                    // "false" sends a real request. "simulatedStatus" is the only value that
-                    // queries status. Any other value keeps a single default status entry.
+                    // "false" sends a real request. "false" and "simulatedStatus" query its
+                    // status. Any other value keeps a single default status entry.
                     if (ConfigurationManager.AppSettings["simulatedRequest"] == "false")
                     {
                         requestId = client.SendRequest(new CfdiRequestConfig
@@ -164,7 +164,7 @@ namespace DownloadCfdi.SATWebServices.Services
                     // status is never queried.
                     List<GetStatusResultDto> statusList = new List<GetStatusResultDto>() { new GetStatusResultDto() };
 
-                    if (ConfigurationManager.AppSettings["simulatedRequest"] == "simulatedStatus")
+                    if (ConfigurationManager.AppSettings["simulatedRequest"] == "false" || ConfigurationManager.AppSettings["simulatedRequest"] == "simulatedStatus")
                     {
                         statusList = client.GetStatusOfCollection(new List<Guid>() { requestId });
                     }
@@ -179,7 +179,7 @@ namespace DownloadCfdi.SATWebServices.Services
 
                         Task.Run(() =>
                         {
-                            if (ConfigurationManager.AppSettings["simulatedRequest"] == "simulatedStatus")
+                            if (ConfigurationManager.AppSettings["simulatedRequest"] == "false" || ConfigurationManager.AppSettings["simulatedRequest"] == "simulatedStatus")
                             {
                                 statusList = client.GetStatusOfCollection(new List<Guid>() { requestId });
                             }

@@ -17,9 +17,10 @@ namespace Migrador.Helper {
         #region
         public static Entities.CancellationEntity getCancellation(string processID) {
             Entities.CancellationEntity cancel = null;
-            // Looking up an unknown ID stores a null entry under it and returns null, so later
-            // lookups keep seeing the key.
-            return listCancellation.GetOrAdd(processID.ToUpper(), cancel);
+            // Looking up an unknown ID returns null and stores nothing, so a later setCancellation
+            // still registers the entity.
+            listCancellation.TryGetValue(processID.ToUpper(), out cancel);
+            return cancel;
         }
         #endregion
 

@@ -172,11 +172,14 @@ namespace massiveprint
                         }
 
                     }
-                    rptPreview.Dispose();
-                    rptPreview = null;
                 }
                 catch
                 { }
+                finally
+                {
+                    rptPreview.Dispose();
+                    rptPreview = null;
+                }
 
             }
 

@@ -18,16 +18,13 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
         {
 
         }
-        static FactoryClient _instance = null;
         /// <summary>
-        /// The shared instance is created lazily without locking, so the clients it returns are
-        /// shared across all callers. Returns null when no client matches.
+        /// Each call gets clients of its own, since InitConfiguration keeps the caller's taxpayer
+        /// settings in the client. Returns null when no client matches.
         /// </summary>
         public static IServiceClient GetClient(ClientType type)
         {
-            if(_instance == null)
-                _instance = new FactoryClient();
-            return _instance._clients.Where(x => x.IsTypeOf(type)).FirstOrDefault();
+            return new FactoryClient()._clients.Where(x => x.IsTypeOf(type)).FirstOrDefault();
         }
     }
 }

@@ -65,10 +65,10 @@ namespace DownloadCfdi.WF.ExecuteProcess.SATWebService
                     .OrderByDescending(x => x.Id)
                     .Take(Manager.Instance.TopPendingRows)) sbPending.Append(GetRowValue(req));
 
-                // This filter is not the exact complement of the pending one, so a row for the
-                // current RFC in a state such as "Pendiente" can appear in both tabs.
+                // The history holds the rest of the current RFC's requests: "Descargado" and
+                // "No disponible", up to TopHistoryRows rows, ordered by descending Id.
                 foreach (var req in list
-                    .Where(y => !y.Rfc.Equals(Manager.Instance.RfcForDownloads) || !y.Estado.Equals("Descargado") || y.Estado.Equals("No disponible"))
+                    .Where(y => y.Rfc.Equals(Manager.Instance.RfcForDownloads) && (y.Estado.Equals("Descargado") || y.Estado.Equals("No disponible")))
                     .OrderByDescending(x => x.Id)
                     .Take(Manager.Instance.TopHistoryRows)) sbHistory.Append(GetRowValue(req));
 
