@@ -65,6 +65,7 @@ namespace CFDStamp
             string xmlns10 = "www.sat.gob.mx/esquemas/ContabilidadE/1_1/AuxiliarFolios";
             string xmlns11 = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/AuxiliarFolios";
             string sNameIndice = string.Empty;
+            string cuentaPrametroLD = string.Empty;
 
             try
             {
@@ -145,6 +146,7 @@ namespace CFDStamp
                 sResult = guidDocumentSpecified.ToString();
 
                 ProviderSemaphore.canProcessProviderException(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(),sNameIndice);
+                cuentaPrametroLD = session.ControlTagSaci.GuidDSL;
 
 
                 val = MetadataEstatus.Unknown;
@@ -153,6 +155,11 @@ namespace CFDStamp
                     DigitalStorage.Context.DocumentStatus documentStatus = new DigitalStorage.DocumentStatusDS(guidDocumentSpecified, session.ControlTagSaci.GuidDSL).GetDocumentStatus();
                     if (Enum.IsDefined(typeof(MetadataEstatus), documentStatus.Status))
                         val = (MetadataEstatus)documentStatus.Status;
+                }
+                else
+                {
+                    DigitalStorage.IDigitalStorage DS = new DigitalStorage.DigitalStorage();
+                    val = DS.GetDocumentStatus(guidSession, guidDocumentSpecified.ToString());
                 }
 
                 if (!created && val == MetadataEstatus.Unknown && sNameIndice.Equals("Lucene"))
@@ -219,8 +226,6 @@ namespace CFDStamp
                     }
                 }
 
-                ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
-
                 if (val != MetadataEstatus.Issued || finalStatus != MetadataEstatus.Processed)
                 {
                     if (val == MetadataEstatus.Processed)
@@ -238,6 +243,10 @@ namespace CFDStamp
                 DSLErrorHandler.HandleError(e, MethodBase.GetCurrentMethod().Name);
                 throw new ExceptionDSL(e.Message,
                                         e is ExceptionDSL ? ((ExceptionDSL)e).CodeError : "12499");
+            }
+            finally
+            {
+                ProviderSemaphore.setValueProcess(cuentaPrametroLD, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
             }
 
             return sResult;
@@ -259,6 +268,7 @@ namespace CFDStamp
             string xmlns10 = "www.sat.gob.mx/esquemas/ContabilidadE/1_1/AuxiliarCtas";
             string xmlns11 = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/AuxiliarCtas";
             string sNameIndice = string.Empty;
+            string cuentaPrametroLD = string.Empty;
 
             try
             {
@@ -339,6 +349,7 @@ namespace CFDStamp
                 sResult = guidDocumentSpecified.ToString();
 
                 ProviderSemaphore.canProcessProviderException(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
+                cuentaPrametroLD = session.ControlTagSaci.GuidDSL;
 
 
                 val = MetadataEstatus.Unknown;
@@ -410,10 +421,13 @@ namespace CFDStamp
                             if (Enum.IsDefined(typeof(MetadataEstatus), documentStatus.Status))
                                 val = (MetadataEstatus)documentStatus.Status;
                         }
+                        else
+                        {
+                            DigitalStorage.IDigitalStorage DS = new DigitalStorage.DigitalStorage();
+                            val = DS.GetDocumentStatus(guidSession, guidDocumentSpecified.ToString());
+                        }
                     }
                 }
-
-                ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
 
                 if (val != MetadataEstatus.Issued || finalStatus != MetadataEstatus.Processed)
                 {
@@ -432,6 +446,10 @@ namespace CFDStamp
                 DSLErrorHandler.HandleError(e, MethodBase.GetCurrentMethod().Name);
                 throw new ExceptionDSL(e.Message,
                                          e is ExceptionDSL ? ((ExceptionDSL)e).CodeError : "12499");
+            }
+            finally
+            {
+                ProviderSemaphore.setValueProcess(cuentaPrametroLD, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
             }
 
 
@@ -601,6 +619,11 @@ namespace CFDStamp
                     if (Enum.IsDefined(typeof(MetadataEstatus), documentStatus.Status))
                         val = (MetadataEstatus)documentStatus.Status;
                 }
+                else
+                {
+                    DigitalStorage.IDigitalStorage DS = new DigitalStorage.DigitalStorage();
+                    val = DS.GetDocumentStatus(guidSession, guidDocumentSpecified.ToString());
+                }
 
                 if (!created && val == MetadataEstatus.Unknown)
                 {
@@ -711,6 +734,7 @@ namespace CFDStamp
             string xmlns10 = "www.sat.gob.mx/esquemas/ContabilidadE/1_1/BalanzaComprobacion";
             string xmlns11 = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/BalanzaComprobacion";
             string sNameIndice = string.Empty;
+            string cuentaPrametroLD = string.Empty;
 
 			try
 			{
@@ -794,6 +818,7 @@ namespace CFDStamp
                 sResult = guidDocumentSpecified.ToString();
 
                 ProviderSemaphore.canProcessProviderException(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
+                cuentaPrametroLD = session.ControlTagSaci.GuidDSL;
 
                 MetadataEstatus val = MetadataEstatus.Unknown;
                 
@@ -832,7 +857,7 @@ namespace CFDStamp
                         else
                         {
                             DigitalStorage.IDigitalStorage DS = new DigitalStorage.DigitalStorage();
-                            DS.SetMetadataApp(guidSession, guidDocument, MetadataAppType.Status, MetadataEstatus.Unprocessed.ToString());
+                            DS.SetMetadataApp(guidSession, guidDocumentSpecified.ToString(), MetadataAppType.Status, MetadataEstatus.Unprocessed.ToString());
                         }
                     }
                 }
@@ -894,8 +919,6 @@ namespace CFDStamp
                     }
                 }
 
-                ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
-
                 if (val != MetadataEstatus.Issued || finalStatus != MetadataEstatus.Processed)
                 {
                     if (val == MetadataEstatus.Processed)
@@ -912,6 +935,10 @@ namespace CFDStamp
                 DSLErrorHandler.HandleError(e, MethodBase.GetCurrentMethod().Name);
                 throw new ExceptionDSL(e.Message,
 										e is ExceptionDSL ? ((ExceptionDSL)e).CodeError : "12499");
+            }
+            finally
+            {
+                ProviderSemaphore.setValueProcess(cuentaPrametroLD, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
             }
 
             return sResult;
@@ -933,6 +960,7 @@ namespace CFDStamp
             string xmlns10 = "www.sat.gob.mx/esquemas/ContabilidadE/1_1/CatalogoCuentas";
             string xmlns11 = "http://www.sat.gob.mx/esquemas/ContabilidadE/1_3/CatalogoCuentas";
             string sNameIndice = string.Empty;
+            string cuentaPrametroLD = string.Empty;
 
             try
             {
@@ -1019,6 +1047,7 @@ namespace CFDStamp
                 sResult = guidDocumentSpecified.ToString();
 
                 ProviderSemaphore.canProcessProviderException(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
+                cuentaPrametroLD = session.ControlTagSaci.GuidDSL;
 
                 MetadataEstatus val = MetadataEstatus.Unknown;
                 
@@ -1057,7 +1086,7 @@ namespace CFDStamp
                         else
                         {
                             DigitalStorage.IDigitalStorage DS = new DigitalStorage.DigitalStorage();
-                            DS.SetMetadataApp(guidSession, guidDocument, MetadataAppType.Status, MetadataEstatus.Unprocessed.ToString());
+                            DS.SetMetadataApp(guidSession, guidDocumentSpecified.ToString(), MetadataAppType.Status, MetadataEstatus.Unprocessed.ToString());
                         }
                     }
                 }
@@ -1119,8 +1148,6 @@ namespace CFDStamp
                     }
                 }
 
-                ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
-
                 if (val != MetadataEstatus.Issued || finalStatus != MetadataEstatus.Processed)
                 {
                     if (val == MetadataEstatus.Processed)
@@ -1137,6 +1164,10 @@ namespace CFDStamp
                 DSLErrorHandler.HandleError(e, MethodBase.GetCurrentMethod().Name);
                 throw new ExceptionDSL(e.Message,
                                          e is ExceptionDSL ? ((ExceptionDSL)e).CodeError : "12499");
+            }
+            finally
+            {
+                ProviderSemaphore.setValueProcess(cuentaPrametroLD, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
             }
 
             return sResult;
@@ -1163,6 +1194,7 @@ namespace CFDStamp
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -1190,6 +1222,7 @@ namespace CFDStamp
             string sResult = string.Empty;
             bool created = false;
             string sNameIndice = string.Empty;
+            string cuentaPrametroLD = string.Empty;
             try
             {
 
@@ -1249,6 +1282,7 @@ namespace CFDStamp
                 
 
                 ProviderSemaphore.canProcessProviderException(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
+                cuentaPrametroLD = session.ControlTagSaci.GuidDSL;
 
                 MetadataEstatus val = MetadataEstatus.Unknown;
 
@@ -1289,8 +1323,6 @@ namespace CFDStamp
                         val = (MetadataEstatus)documentStatus.Status;
                 }
 
-                ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
-
                 if (val != MetadataEstatus.Issued)
                 {
                     if (val == MetadataEstatus.Processed)
@@ -1304,6 +1336,12 @@ namespace CFDStamp
             catch (Exception ex)
             {
                 DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
+                throw new ExceptionDSL(ex.Message,
+                                        ex is ExceptionDSL ? ((ExceptionDSL)ex).CodeError : "12499");
+            }
+            finally
+            {
+                ProviderSemaphore.setValueProcess(cuentaPrametroLD, ProviderProcess.IssueGenericDocument, guidDocumentSpecified.ToString(), sNameIndice);
             }
             return sResult;
         }
@@ -1737,50 +1775,55 @@ namespace CFDStamp
 
             MetadataEstatus val = MetadataEstatus.Unprocessed;
             
-            if (slmessage.Equals("Lucene"))
+            try
             {
-                DigitalStorage.Context.DocumentStatus documentStatus = new DigitalStorage.DocumentStatusDS(docId, session.ControlTagSaci.GuidDSL).GetDocumentStatus();
-                if (Enum.IsDefined(typeof(MetadataEstatus), documentStatus.Status))
-                    val = (MetadataEstatus)documentStatus.Status;
-            }
-            else
-            {
-                DigitalStorage.IDigitalStorage ds = new DigitalStorage.DigitalStorage();
-                val = ds.GetDocumentStatus(sessionguid, docId.ToString());
-            }
-
-            myresult.AddResult("document", "id", docId.ToString());
-
-            if (val == MetadataEstatus.Issued && !Convert.ToBoolean(myparams.GetParameterValue("document", "reprocesa")))
-            {   
                 if (slmessage.Equals("Lucene"))
                 {
-                    ((DigitalStorage.DocumentStatusBase)new DigitalStorage.DocumentStatusDS(docId, session.ControlTagSaci.GuidDSL)).SaveUpdateDocumentStatusError(new ExceptionDSL("", ""));
+                    DigitalStorage.Context.DocumentStatus documentStatus = new DigitalStorage.DocumentStatusDS(docId, session.ControlTagSaci.GuidDSL).GetDocumentStatus();
+                    if (Enum.IsDefined(typeof(MetadataEstatus), documentStatus.Status))
+                        val = (MetadataEstatus)documentStatus.Status;
                 }
                 else
                 {
-                    DocumentStatus m = new DocumentStatus();
-                    m.DocumentGuid = docId;
-                    m.Status = (int)val;
-                    new DigitalStorage.DigitalStorage().SaveUpdateDocumentStatus(session.ControlTagSaci.GuidDSL, m, DSLCommon.Add.Type.getSQLDoctoType(myparams.GetParameterValue("document", "type")));
+                    DigitalStorage.IDigitalStorage ds = new DigitalStorage.DigitalStorage();
+                    val = ds.GetDocumentStatus(sessionguid, docId.ToString());
                 }
-            }
 
-            var type = myparams.GetParameterValue("document", "type");
-            if (!slmessage.Equals("Lucene"))
-            {
-                if (type.Equals("Nomina33", StringComparison.InvariantCultureIgnoreCase) || type.Equals("Retencion33", StringComparison.InvariantCultureIgnoreCase))
+                myresult.AddResult("document", "id", docId.ToString());
+
+                if (val == MetadataEstatus.Issued && !Convert.ToBoolean(myparams.GetParameterValue("document", "reprocesa")))
+                {   
+                    if (slmessage.Equals("Lucene"))
+                    {
+                        ((DigitalStorage.DocumentStatusBase)new DigitalStorage.DocumentStatusDS(docId, session.ControlTagSaci.GuidDSL)).SaveUpdateDocumentStatusError(new ExceptionDSL("", ""));
+                    }
+                    else
+                    {
+                        DocumentStatus m = new DocumentStatus();
+                        m.DocumentGuid = docId;
+                        m.Status = (int)val;
+                        new DigitalStorage.DigitalStorage().SaveUpdateDocumentStatus(session.ControlTagSaci.GuidDSL, m, DSLCommon.Add.Type.getSQLDoctoType(myparams.GetParameterValue("document", "type")));
+                    }
+                }
+
+                var type = myparams.GetParameterValue("document", "type");
+                if (!slmessage.Equals("Lucene"))
                 {
-                    myparams = AddMetadataAPP(myparams, session.ControlTagSaci.GuidDSL, docId.ToString());
+                    if (type.Equals("Nomina33", StringComparison.InvariantCultureIgnoreCase) || type.Equals("Retencion33", StringComparison.InvariantCultureIgnoreCase))
+                    {
+                        myparams = AddMetadataAPP(myparams, session.ControlTagSaci.GuidDSL, docId.ToString());
+                    }
+                }
+
+                if (val == MetadataEstatus.Unprocessed || val == MetadataEstatus.Unknown || Convert.ToBoolean(myparams.GetParameterValue("document", "reprocesa")))
+                {
+                    new CallAsyncServices(sessType).IssueDocument(myparams, ref myresult);
                 }
             }
-
-            if (val == MetadataEstatus.Unprocessed || val == MetadataEstatus.Unknown || Convert.ToBoolean(myparams.GetParameterValue("document", "reprocesa")))
+            finally
             {
-                new CallAsyncServices(sessType).IssueDocument(myparams, ref myresult);
+                ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docId.ToString(), slmessage);
             }
-
-            ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docId.ToString(), slmessage);
 
             if (slmessage.Equals("Lucene"))
             {
@@ -1923,6 +1966,11 @@ namespace CFDStamp
                     if (Enum.IsDefined(typeof(MetadataEstatus), documentStatus.Status))
                         val = (MetadataEstatus)documentStatus.Status;
                 }
+                else
+                {
+                    DigitalStorage.IDigitalStorage DS = new DigitalStorage.DigitalStorage();
+                    val = DS.GetDocumentStatus(sessionGuid, guidDocumentSpecified.ToString());
+                }
 
                 if (!created && val == MetadataEstatus.Unknown)
                 {
@@ -1958,11 +2006,12 @@ namespace CFDStamp
                    );
 
                 
-                if (sNameIndice != "Lucene")
+                if (sNameIndice != "Lucene" && val == MetadataEstatus.Unknown)
                     ddb.PreIssue();
 
 
-                val = MetadataEstatus.Unprocessed;
+                if (val == MetadataEstatus.Unknown)
+                    val = MetadataEstatus.Unprocessed;
                 if (val == MetadataEstatus.Unprocessed)
                 {
                     if (finalStatus == MetadataEstatus.Issued || finalStatus == MetadataEstatus.Stamped)
@@ -2036,7 +2085,7 @@ namespace CFDStamp
                             BDSession BD = new BDSession(tblQueueCampos, (sessType == Type.Management ? Type.Conciliator.ToString() : sessType.ToString()));
                             BD.InsertaRegistro(tblQueueCampos);
                         }
-                        catch { }
+                        catch { throw; }
 
                     }
                 }
@@ -2210,11 +2259,13 @@ namespace CFDStamp
         {
             Guid idDocument = new Guid();
             string semaphore = string.Empty;
+            string cuentaPrametroLD = string.Empty;
             try
             {
                 ObSession oSession = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
                 semaphore = DigitalStorage.StorageTypeList.getActualStorageName(oSession.ControlTagSaci.GuidDSL, STR_COMPANY, false);
                 ProviderSemaphore.canProcessProviderException(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, idDocument.ToString(), semaphore);
+                cuentaPrametroLD = oSession.ControlTagSaci.GuidDSL;
 
                 if (oSession.ControlTagSaci != null)
                 {
@@ -2240,6 +2291,10 @@ namespace CFDStamp
                 DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
                 throw new ExceptionDSL(ex.Message,
                                         ex is ExceptionDSL ? ((ExceptionDSL)ex).CodeError : "12499");
+            }
+            finally
+            {
+                ProviderSemaphore.setValueProcess(cuentaPrametroLD, ProviderProcess.IssueGenericDocument, idDocument.ToString(), semaphore);
             }
             
         }
