@@ -347,10 +347,10 @@ namespace DownloadCfdi.ADD
                     #endregion
 
                 }
-                // Per-document failures only set flags inside ImportByOne, so this still returns
-                // true when some uploads failed.
+                // Per-document failures only set flags inside ImportByOne, so the result is true
+                // only when every upload went through.
                 documentos = ImportByOne(documentos, guidCompany, typeDocument, diccionarioDeMetadata);
-                return true;
+                return documentos.All(d => d.Uploaded);
             }
             catch (Exception ex)
             {
@@ -663,8 +663,8 @@ namespace DownloadCfdi.ADD
             {
                 try
                 {
-                    // A failed batch is swallowed by the catch below, so its items are never added
-                    // to the result and later count as already existing in the ADD.
+                    // A failed batch is passed on by the catch below, so none of the items is taken
+                    // as already existing in the ADD.
                     List<Entities.SATReceipt> ListTemp = list.GetRange(last, range);
                     // DocumentsExist returns one "0" or "1" string per UUID, in the order sent;
                     // the index i relies on that order to pick the matching receipt.
@@ -682,6 +682,7 @@ namespace DownloadCfdi.ADD
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
                 last += range;
                 // Recomputes the next slice so GetRange never reads past the end: with 120 items,
@@ -690,8 +691,8 @@ namespace DownloadCfdi.ADD
                 if (range == 0) { break; }
             }
 
-            // Everything not selected counts as already in the ADD, including items from failed
-            // batches. Except compares by reference here unless SATReceipt overrides equality.
+            // Everything not selected counts as already in the ADD. Except compares by reference
+            // here unless SATReceipt overrides equality.
             _ExistingOnADD = list.Except(newListResult).ToList();
             string Arroba = string.Empty;
             // Adds a separator only when the endpoint does not already end in '/', so the REST url
@@ -1154,10 +1155,10 @@ namespace DownloadCfdi.ADD
             string version = GetDalrirenVersion();
 
             if (version != null && version != "")
-                v1Minor = version.CompareTo("3.1.0.0");
+                v1Minor = new Version(version).CompareTo(new Version("3.1.0.0"));
 
-            // A version that sorts before the reference gives false, so isOldVersion is true for
-            // newer or equal versions.
+            // A version before the reference gives false, so isOldVersion is true for newer or
+            // equal versions.
             if (v1Minor < 0) isOldVersion = false;
 
             return isOldVersion;
@@ -1169,7 +1170,7 @@ namespace DownloadCfdi.ADD
             string version = GetDalrirenVersion();
 
             if (version != null && version != "")
-                v1Minor = version.CompareTo(versionCompare);
+                v1Minor = new Version(version).CompareTo(new Version(versionCompare));
 
             if (v1Minor < 0) isOldVersion = false;
 
@@ -1321,8 +1322,8 @@ namespace DownloadCfdi.ADD
             validateADDCompany(guidCompany);
             LoadingSummary summary = new LoadingSummary();
 
-            // Filters out documents already in the store before import; ImportDocumentsToADD's
-            // result is not passed on.
+            // Filters out documents already in the store before import; a failed import is passed
+            // on as an error.
             var newlist = existsDocumentsADD(list, guidCompany, false, ref summary);
 
             string type = "Emitido";
@@ -1334,6 +1335,8 @@ namespace DownloadCfdi.ADD
             }
 
             bool save = ImportDocumentsToADD(newlist, guidCompany, type);
+            if (!save)
+                throw new Exception(@"<br>No se pudieron cargar los comprobantes al ADD, por favor inténtelo de nuevo más tarde o contacte a soporte técnico.");
         }
         public void SaveMetadataADD(List<Entities.SATReceipt> list, string guidCompany)
         {
@@ -1369,7 +1372,7 @@ namespace DownloadCfdi.ADD
                         }
 
                         // An empty guid stops the whole loop with an exception, which the outer
-                        // catch only logs, so later items get no metadata.
+                        // catch logs and passes on, so later items get no metadata.
                         if (!string.IsNullOrEmpty(guidDoc) && guidDoc != Guid.Empty.ToString())
                         {
                             List<MetadataAppObj> lstMetaAppObj = new List<MetadataAppObj>();
@@ -1438,6 +1441,7 @@ namespace DownloadCfdi.ADD
             {
                 Console.Write(x.Message);
                 LogDoc.WriteLog(LoggerType.AddDocuments, x.Message, MethodInfo.GetCurrentMethod(), x);
+                throw;
             }
         }
 

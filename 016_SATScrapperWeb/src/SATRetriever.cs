@@ -527,10 +527,11 @@ namespace SATScrapper.Web
 					}
 				}
 				// Adjacent windows and the one-second fallback can list the same invoice more than
-				// once, so only the first row per UUID is kept.
+				// once, so only the first row per UUID is kept. A cancelled row with a download
+				// button is listed twice: its first entry keeps the XML link of the second.
 				var Docs = (from document in documents
 							group document by document.UUID into uuidGroup
-							select uuidGroup.First()).ToList();
+							select uuidGroup.Aggregate((kept, next) => { if (kept.URL == "") kept.URL = next.URL; return kept; })).ToList();
 				return Docs;
 
                 
@@ -579,6 +580,7 @@ namespace SATScrapper.Web
 					if (seconds > timeoutSeconds)
 					{
 						RaiseSessionCaducedEvent();
+						webBrowserContent.Dispose();
 						return null;
 					}
 					seconds++;
@@ -598,13 +600,13 @@ namespace SATScrapper.Web
 					if (seconds > timeoutSeconds)
 					{
 						RaiseSessionCaducedEvent();
+						webBrowserContent.Dispose();
 						return null;
 					}
 					seconds++;
 				}
-				// Errors in one window are reported through OnDownLoadError and the loop continues
-				// with whatever window state was last set, so a failure can repeat on the same
-				// window.
+				// An error in one window is reported through OnDownLoadError and ends the query,
+				// since the next pass would repeat the same window.
 				try
 				{
 					webBrowserContent.Document.GetElementById(configuration.getSingleValueFromConfig("vFechainicial")).SetAttribute("value", Day + "/" + Month + "/" + Year);
@@ -660,10 +662,9 @@ namespace SATScrapper.Web
 								HourE = lFechaFinalTemp.Hour;
 								MinE = lFechaFinalTemp.Minute;
 								SecE = lFechaFinalTemp.Second;
-								// Progress here is measured from the end of the current window
-								// back to the original start. After a reset the end is the final
-								// date, so this reports 100.
-								RaiseDownloadCreateAdvanceEvent((int)((lFechaFinalTemp.Ticks - lFechaIncialRecibida.Ticks) * 100 / lTicksFinal), 100);
+								// Progress is measured from the original start to the start of the
+								// next window.
+								RaiseDownloadCreateAdvanceEvent((int)((lFechaInicialTemp.Ticks - lFechaIncialRecibida.Ticks) * 100 / lTicksFinal), 100);
 							}
 							else
 							{
@@ -694,7 +695,7 @@ namespace SATScrapper.Web
 							HourE = lFechaFinalTemp.Hour;
 							MinE = lFechaFinalTemp.Minute;
 							SecE = lFechaFinalTemp.Second;
-							RaiseDownloadCreateAdvanceEvent((int)((lFechaFinalTemp.Ticks - lFechaIncialRecibida.Ticks) * 100 / lTicksFinal), 100);
+							RaiseDownloadCreateAdvanceEvent((int)((lFechaInicialTemp.Ticks - lFechaIncialRecibida.Ticks) * 100 / lTicksFinal), 100);
 						}
 					else
 					{
@@ -719,6 +720,7 @@ namespace SATScrapper.Web
 				catch (Exception error)
                 {
 					RaiseDownloadErrorEvent(error.Message);
+					return null;
                 }
 				finally 
                 {
@@ -1026,6 +1028,7 @@ namespace SATScrapper.Web
 				// pass counts as one "second" toward timeoutSeconds, whatever the real time taken.
 				continueLogin = webBrowserContent.Url.AbsolutePath.ToUpper().Contains("LOGIN") && (seconds < timeoutSeconds);
 			} while (continueLogin);
+			webBrowserContent.Dispose();
 			
 			// True when the login left the login page before the retry limit ran out.
 			return (seconds < timeoutSeconds);
@@ -1200,8 +1203,8 @@ namespace SATScrapper.Web
 								}
 								// A cancelled document with a receipt but no XML is counted as
 								// handled so the completion count can still be reached, and it is
-								// recorded with an explanatory error.
-								if (item.URL == "" && item.UrlAcuseCancel != "")
+								// recorded with an explanatory error that the wait below offsets.
+								if (item.URL == "")
                                 {
 									downloadedItems++;
 									item.Error = "Comprobante Recibido - Cancelado. Documento no disponible para la descarga";
@@ -1222,6 +1225,11 @@ namespace SATScrapper.Web
 
 					}
 				});
+
+				while (lDescargasEnProceso.Count - errors.Count > 0)
+				{
+					await Task.Delay(3000);
+				}
 
 			} while (urlsUpload.Where(x => x.Retrieved == false && x.NumberOfAttemptsToDownload < NumberOfAttemptsToDownload && (x.State == "Cancelado") && !topDownloadItems).ToList().Count > 0);
 
@@ -1265,11 +1273,11 @@ namespace SATScrapper.Web
 						break;
 					lDescargasConError.Clear();
 				}
-				// Rows without any cancellation link go to the plain XML batch. Rows with both
-				// links go to the cancelled batch, and rows with only one link match neither.
+				// Rows without any cancellation link go to the plain XML batch, rows with either
+				// link to the cancelled batch.
 				List<Document> documentos = (from x in urlsUpload where x.Retrieved == false && x.NumberOfAttemptsToDownload < NumberOfAttemptsToDownload && string.IsNullOrEmpty(x.UrlAcuseCancel) && string.IsNullOrEmpty(x.UrlCancel) select x).Take(500).ToList();
 
-				List<Document> documentosCancelados = (from x in urlsUpload where x.Retrieved == false && x.NumberOfAttemptsToDownload < NumberOfAttemptsToDownload && !string.IsNullOrEmpty(x.UrlAcuseCancel) && !string.IsNullOrEmpty(x.UrlCancel) select x).Take(500).ToList();
+				List<Document> documentosCancelados = (from x in urlsUpload where x.Retrieved == false && x.NumberOfAttemptsToDownload < NumberOfAttemptsToDownload && (!string.IsNullOrEmpty(x.UrlAcuseCancel) || !string.IsNullOrEmpty(x.UrlCancel)) select x).Take(500).ToList();
 
 				if ((documentos == null || documentos.Count == 0) && (documentosCancelados == null || documentosCancelados.Count == 0))
 					break;
@@ -1339,8 +1347,9 @@ namespace SATScrapper.Web
 								}
 							}
 
-							if (itemCanceled.URL == "" && itemCanceled.UrlAcuseCancel != "")
+							if (itemCanceled.URL == "")
                             {
+								errors.Add(itemCanceled);
 								downloadedItems++;
 								if (downloadedItems >= downloadItems)
 								{
@@ -1418,15 +1427,14 @@ namespace SATScrapper.Web
 		/// <param name="aDescargasConError">Descargas con error</param>
 		private void wc_DownloadStringCompleted(Object sender, DownloadStringCompletedEventArgs e, String path, String uuid, Dictionary<string, string> aDescargasEnProceso, List<string> aDescargasConError)
 		{
-			// Reading Result throws if the request failed or was cancelled, and that exception is
-			// not caught in this handler.
-			string result = e.Result;
+			// A failed or cancelled request has no result to read.
+			string result = e.Error == null && !e.Cancelled ? e.Result : null;
 
 			((WebClient)sender).Dispose();
 			Document lDocumento = urlsUpload.FirstOrDefault(x => x.UUID == uuid);
-			// A response that is the portal's HTML error or expired-session page is recorded as an
-			// error so the next batch logs in again first.
-			if (this.validateDocument(result))
+			// A failed request, or a response that is the portal's HTML error or expired-session
+			// page, is recorded as an error so the next batch logs in again first.
+			if (result == null || this.validateDocument(result))
 			{
 				urlsUpload.FirstOrDefault(x => x.UUID == uuid).Retrieved = false;
 				lDocumento.Error = "La sesión ha expirado o se experimenta lentitud en la descarga";

@@ -107,8 +107,7 @@ namespace SATScrapper.Web
         }
 
         /// <summary>
-        /// Everything inside the try is swallowed, so a failure that is not a timeout produces no
-        /// event.
+        /// A timeout or any other failure inside the try is reported through OnErrorLogin.
         /// </summary>
         public async void WithPassword( PasswordLoginData passwordData )
         {
@@ -116,6 +115,7 @@ namespace SATScrapper.Web
 
             this.intento = 0;
 
+            webBrowserLogin.Dispose();
             webBrowserLogin = new WebBrowser();
             webBrowserLogin.Navigate( configuration.getSingleValueFromConfig( "urlLogin" ) );
 
@@ -133,7 +133,7 @@ namespace SATScrapper.Web
                     {
                         this.timeOut = true;
                         RaiseErrorLogin("No se ha podido establecer conexión con la página del SAT");
-                        break;
+                        return;
                     }
                     seconds = seconds+1;
                 }
@@ -155,9 +155,9 @@ namespace SATScrapper.Web
                 }
 
             }
-            catch
+            catch (Exception ex)
             {
-                
+                RaiseErrorLogin(ex.Message);
             }
         }
 
@@ -305,9 +305,10 @@ namespace SATScrapper.Web
             HtmlElement p12 = aDocumentoHTML.GetElementById( "contrasena" );
             HtmlElement submit = aDocumentoHTML.GetElementById( "submit" );
 
-            // Each call adds another Navigated handler, and this method runs on every
-            // DocumentCompleted.
-            webBrowserLoginFiel.Navigated += ( ( sender, args ) => this.validateDocument( sender, args ));
+            // This method runs on every DocumentCompleted, so the Navigated handler is taken off
+            // before it is added again.
+            webBrowserLoginFiel.Navigated -= this.validateDocument;
+            webBrowserLoginFiel.Navigated += this.validateDocument;
 
             if( p12 != null )
             {
@@ -376,7 +377,9 @@ namespace SATScrapper.Web
                 // fire several times.
                 if (!validated)
                 {
-                    formLoginFIEL.Hide();
+                    // A password login after a certificate login finds no form: WithFiel ends by
+                    // setting it to null.
+                    formLoginFIEL?.Hide();
                     validated = true;
 
                     startSession(sender, e);
@@ -419,11 +422,11 @@ namespace SATScrapper.Web
             Uri hostUri = new
                 Uri(webBrowserStart.Url.AbsoluteUri.Replace(webBrowserStart.Url.AbsolutePath, "/"));
 
-            // This local container shadows the static one, so the static container does not
-            // receive these cookies.
+            // The session cookies are read from the browser's store into a local container and
+            // added to the shared static one.
             CookieContainer container = CookieValidation.GetUriCookieContainer(hostUri);
             CookieCollection cookieCollection = container.GetCookies(hostUri);
-            container.Add(cookieCollection);
+            SATLogin.container.Add(cookieCollection);
 
             RaiseSucessfullLogin();
         }
@@ -455,8 +458,8 @@ namespace SATScrapper.Web
 
 
         /// <summary>
-        /// Dispose releases only the certificate-login browser. The other two browsers only have
-        /// their authentication cache cleared, and only when they hold a document.
+        /// Dispose releases the three browsers; the password and session browsers first have
+        /// their authentication cache cleared, when they hold a document.
         /// </summary>
         public void Dispose()
         {            
@@ -471,6 +474,9 @@ namespace SATScrapper.Web
             {
                 webBrowserStart.Document.ExecCommand("ClearAuthenticationCache", false, null);
             }
+
+            webBrowserLogin.Dispose();
+            webBrowserStart.Dispose();
         }
 
         public void navigate(string url, WebBrowser webBrowser)

@@ -120,6 +120,8 @@ namespace DownloadCfdi.Tests
                     pending.ForEach(r => { r.Responsable = "LUIS"; r.Process = "GASTOS"; r.Reference = "REF-1"; r.Observations = "Pagada"; });
 
                     manager.SaveMetadataADD(pending, CompanyB);
+                    Assert.Equal("<br>Es necesario seleccionar los documentos que se desean cargar al ADD.",
+                        Assert.ThrowsAny<Exception>(() => manager.SaveMetadataADD(new List<SATReceipt>(), CompanyB)).Message);
 
                     var info = new storageRestServices(CompanyB, Endpoint + "/storageRestServices").GetDocumentInfo(uuids[1].ToLower()).Single();
                     Assert.Equal(("REF-1", "Pagada"), (info.referenceapp, info.notesapp));
@@ -127,6 +129,38 @@ namespace DownloadCfdi.Tests
                     // A new CFDI of the same issuer comes with the responsible and process already used.
                     var next = Load(4, out _).GetSATReceipts(CompanyB, ref summary).SATReceipts;
                     Assert.All(next, r => Assert.Equal(("LUIS", "GASTOS"), (r.Responsable, r.Process)));
+                });
+        }
+
+        [Fact]
+        public void ACfdiThatFailsToUploadIsReportedAndStaysPending()
+        {
+            using (Start())
+                OnWindowThread(() =>
+                {
+                    var manager = Load(3, out var uuids);
+                    var summary = new LoadingSummary();
+                    var pending = manager.GetSATReceipts(CompanyA, ref summary).SATReceipts;
+                    File.Delete(pending[0].PathDocument);
+
+                    Assert.StartsWith("<br>No se pudieron cargar los comprobantes al ADD", Assert.ThrowsAny<Exception>(() => manager.SaveDocumentADD(ref pending, CompanyA)).Message);
+                    Assert.Equal(uuids[0], Assert.Single(manager.GetSATReceipts(CompanyA, ref summary).SATReceipts).UUID);
+                });
+        }
+
+        [Fact]
+        public void AFailedExistenceCheckTakesNoCfdiAsStored()
+        {
+            var manager = Load(3, out _);
+            using (Start())
+                OnWindowThread(() => manager.GetSession(CompanyA));
+            // The store starts again and no longer knows the session the manager keeps, so its
+            // existence check fails.
+            using (Start())
+                OnWindowThread(() =>
+                {
+                    var summary = new LoadingSummary();
+                    Assert.ThrowsAny<Exception>(() => manager.GetSATReceipts(CompanyA, ref summary));
                 });
         }
 

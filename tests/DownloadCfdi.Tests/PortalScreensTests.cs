@@ -107,6 +107,7 @@ namespace DownloadCfdi.Tests
             var retriever = new SATRetriever(new CatalogsAndConfig().CheckConfig());
             var documents = Received(false);
             documents.Add(new Document { UUID = "EXPIRADA", State = "Vigente" });
+            documents.Add(new Document { UUID = "FALLIDA", State = "Vigente" });
             typeof(SATRetriever).GetField("urlsUpload", Private).SetValue(retriever, documents);
             var folder = TestSettings.NewFolder();
             var bodies = new[]
@@ -121,11 +122,18 @@ namespace DownloadCfdi.Tests
                 Call(retriever, "wc_DownloadStringCompleted", new WebClient(), args, folder, documents[i].UUID, new Dictionary<string, string> { { documents[i].UUID, "" } }, new List<string>());
             }
 
+            // A request that failed has no body: it leaves the downloads in progress as an error.
+            var inProgress = new Dictionary<string, string> { { "FALLIDA", "" } };
+            var failed = new List<string>();
+            var failure = (DownloadStringCompletedEventArgs)Activator.CreateInstance(typeof(DownloadStringCompletedEventArgs), Private, null, new object[] { null, new WebException("No es posible conectar con el servidor remoto"), false, null }, null);
+            Call(retriever, "wc_DownloadStringCompleted", new WebClient(), failure, folder, "FALLIDA", inProgress, failed);
+
             var saved = folder + "\\" + documents[0].UUID + ".xml";
             Assert.Equal((true, saved, ""), (documents[0].Retrieved, documents[0].URL, documents[0].Error));
             Assert.Contains(@"tipoDeComprobante=""ingreso""><cfdi:Traslado impuesto=""IVA"" />", File.ReadAllText(saved));
             Assert.Equal((false, true, "Se llegó al tope de 2,000 comprobantes descargados por día de hoy"), (documents[1].Retrieved, documents[1].topDownload, documents[1].Error));
             Assert.Equal((false, false, "La sesión ha expirado o se experimenta lentitud en la descarga"), (documents[2].Retrieved, documents[2].topDownload, documents[2].Error));
+            Assert.Equal((false, 0, "FALLIDA"), (documents[3].Retrieved, inProgress.Count, Assert.Single(failed)));
         }
     }
 }

@@ -59,9 +59,8 @@ namespace DownloadCfdi.ADD.Utilities
         public static void SerializeObjectToFile<T>(T obj, string aFileName)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            System.IO.TextWriter filestream = new System.IO.StreamWriter(aFileName);
+            using System.IO.TextWriter filestream = new System.IO.StreamWriter(aFileName);
             serializer.Serialize(filestream, obj);
-            filestream.Dispose();
         }
 
         /// <summary>
@@ -70,9 +69,8 @@ namespace DownloadCfdi.ADD.Utilities
         public static T DeserializeObjectFromFile<T>(string aFileName)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            System.IO.TextReader filestream = new System.IO.StreamReader(aFileName);
+            using System.IO.TextReader filestream = new System.IO.StreamReader(aFileName);
             T loadedObj = (T)serializer.Deserialize(filestream);
-            filestream.Dispose();
             return loadedObj;
         }
 
