@@ -60,9 +60,9 @@ namespace DownloadCfdi.Logger
                     Directory.CreateDirectory(path);
                 }
 
-                // Day and month are not zero-padded, so 1 November 2023 and 11 January 2023 both
-                // give "Log1112023.txt".
-                string filename = string.Format("Log{0}{1}{2}.txt", DateTime.Now.Day, DateTime.Now.Month, DateTime.Now.Year);
+                // Day and month are zero-padded, so 1 November 2023 gives "Log01112023.txt" and
+                // 11 January 2023 "Log11012023.txt".
+                string filename = string.Format("Log{0:00}{1:00}{2}.txt", DateTime.Now.Day, DateTime.Now.Month, DateTime.Now.Year);
 
                 // Each entry starts with a newline, so the first line of a new file is blank;
                 // method must not be null or the entry is dropped.

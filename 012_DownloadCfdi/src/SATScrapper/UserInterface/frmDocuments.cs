@@ -406,9 +406,9 @@ namespace SATScrapper.UserInterface
             this.DialogResult = DialogResult.OK;
             if (aDialog == DialogResult.Yes && _companyGuid == System.Guid.Empty)
             {
-                // hh is a 12-hour clock with no AM/PM marker, so runs at 09:15 and 21:15 on the
-                // same day map to the same file name and the later copy overwrites the earlier.
-                string newQName = @"C:\DescargaCFDI\"+ FileRfc + @"\Bitacoras descargas\Bitacora descarga " + DateTime.Now.ToString("yyyyMMdd_hh_mm") + ".txt";
+                // HH is a 24-hour clock, so runs at 09:15 and 21:15 on the same day get files of
+                // their own.
+                string newQName = @"C:\DescargaCFDI\"+ FileRfc + @"\Bitacoras descargas\Bitacora descarga " + DateTime.Now.ToString("yyyyMMdd_HH_mm") + ".txt";
                  
                 BitacoraWriter.CopyFile(newQName);             
                 // The running log is copied out first and then reset, so the next download starts
@@ -778,6 +778,11 @@ namespace SATScrapper.UserInterface
             if (disposing && components != null)
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                waitForm.Dispose();
+                _frmCompany.Dispose();
             }
             base.Dispose(disposing);
         }
