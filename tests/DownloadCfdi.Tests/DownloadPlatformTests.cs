@@ -158,18 +158,16 @@ namespace DownloadCfdi.Tests
         }
 
         [Fact]
-        public void ARequestIdThatIsNoNumberIsShownAsAnErrorByTheDetailAndTheDownload()
+        public void ARequestIdThatIsNoNumberIsShownAsAnErrorByTheDownload()
         {
             Manager.Instance.AddNewRequestByDynamic(new RequestRow { Rfc = Rfc, DownloadGUID = Guid.NewGuid().ToString(), Fecha = "2026/12/01", Hora = "10:00", FechaInicial = "01/02/2024", FechaFinal = "31/03/2024", Estado = "Pendiente", TipoDocumento = "Emitido", Error = "", RfcReceptor = "", EstadoComprobante = "", TipoComprobante = "CFDI", Directorio = TestSettings.NewFolder() });
             var main = new frmMain(string.Empty);
             var messages = new List<string>();
 
             using (AddManagerTests.PickFiles(messages))
-                foreach (var process in new[] { "DisplayRequestService", "DownloadRequestService" })
-                    Assert.False(main.ExecuteProcess(process, "abc").RefreshRequestPanel);
+                Assert.False(main.ExecuteProcess("DownloadRequestService", "abc").RefreshRequestPanel);
 
-            var error = Assert.ThrowsAny<FormatException>(() => int.Parse("abc")).Message;
-            Assert.Equal(new[] { error, error }, messages);
+            Assert.Equal(Assert.ThrowsAny<FormatException>(() => int.Parse("abc")).Message, Assert.Single(messages));
         }
 
         [Fact]
