@@ -69,8 +69,7 @@ namespace LanvoDor.CfdiDownload.Client
             // Every overload builds a certificate request object and delegates, so header
             // building, posting and error handling live in the two core overloads only.
             var decryptCertificate = new DecryptCertificateRequest(encryptedCertificate, encryptedPrivateKey, encryptedPassPhrase, encryptedTransportKey, wrappingAlgorithm);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -81,8 +80,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(byte[] encryptedCertificate, byte[] encryptedPrivateKey, byte[] encryptedPassPhrase, byte[] encryptedTransportKey, AsymmetricEncryptionAlgorithm wrappingAlgorithm, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateRequest(encryptedCertificate, encryptedPrivateKey, encryptedPassPhrase, encryptedTransportKey, wrappingAlgorithm);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -95,8 +93,7 @@ namespace LanvoDor.CfdiDownload.Client
             // This form carries only the passphrase and transport key, leaving the service to
             // supply the certificate itself.
             var decryptCertificate = new DecryptCertificateRequest(encryptedPassPhrase, encryptedTransportKey);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -107,8 +104,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(byte[] encryptedPassPhrase, byte[] encryptedTransportKey, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateRequest(encryptedPassPhrase, encryptedTransportKey);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -120,8 +116,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(string certificateName, string encryptedPassPhrase, string encryptedTransportKey, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateName, encryptedPassPhrase, encryptedTransportKey);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -133,8 +128,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(string certificateName, byte[] encryptedPassPhrase, byte[] encryptedTransportKey, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateName, encryptedPassPhrase, encryptedTransportKey);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -148,8 +142,7 @@ namespace LanvoDor.CfdiDownload.Client
             // Sends only the certificate name with no passphrase or transport key, relying on the
             // service already holding what it needs for that certificate.
             var decryptCertificate = new DecryptCertificateNameRequest(certificateName);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -162,8 +155,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(string certificateOwner, string certificateName, string encryptedPassPhrase, string encryptedTransportKey, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateOwner, certificateName, encryptedPassPhrase, encryptedTransportKey);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -176,8 +168,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(string certificateOwner, string certificateName, byte[] encryptedPassPhrase, byte[] encryptedTransportKey, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateOwner, certificateName, encryptedPassPhrase, encryptedTransportKey);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -189,8 +180,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(Guid certificateID, string encryptedPassPhrase, string encryptedTransportKey, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateID, encryptedPassPhrase, encryptedTransportKey);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -202,8 +192,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(Guid certificateID, byte[] encryptedPassPhrase, byte[] encryptedTransportKey, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateID, encryptedPassPhrase, encryptedTransportKey);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
         /// <summary>
@@ -215,8 +204,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<Guid> RequestDownloadAsync(Guid certificateID, DownloadRequest request, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateID);
-            var result = await RequestDownloadAsync(decryptCertificate, request, authorization);
-            return result;
+            return await RequestDownloadAsync(decryptCertificate, request, authorization);
         }
 
 
@@ -433,9 +421,7 @@ namespace LanvoDor.CfdiDownload.Client
             if (!response.IsSuccessStatusCode)
                 throw new ApiCallException(content, (int)response.StatusCode);
 
-            var result = JsonConvert.DeserializeObject<ConfigurationDTO>(content);
-
-            return result;
+            return JsonConvert.DeserializeObject<ConfigurationDTO>(content);
         }
 
         #endregion
@@ -451,9 +437,7 @@ namespace LanvoDor.CfdiDownload.Client
             if (!response.IsSuccessStatusCode)
                 throw new ApiCallException(content, (int)response.StatusCode);
 
-            var result = JsonConvert.DeserializeObject<OperationMetadataResult>(content);
-
-            return result;
+            return JsonConvert.DeserializeObject<OperationMetadataResult>(content);
         }
 
         public async Task<List<Metadata>> GetMetadata(Guid operationID, string authorization = null)
@@ -467,9 +451,7 @@ namespace LanvoDor.CfdiDownload.Client
             if (!response.IsSuccessStatusCode)
                 throw new ApiCallException(content, (int)response.StatusCode);
 
-            var result = JsonConvert.DeserializeObject<List<Metadata>>(content);
-
-            return result;
+            return JsonConvert.DeserializeObject<List<Metadata>>(content);
         }
 
         /// <summary>
@@ -495,8 +477,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<GetAllResult> GetAllAsync(string encryptedCertificate, string encryptedPrivateKey, string encryptedPassPhrase, string encryptedTransportKey, AsymmetricEncryptionAlgorithm wrappingAlgorithm, Guid operationID, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateRequest(encryptedCertificate, encryptedPrivateKey, encryptedPassPhrase, encryptedTransportKey, wrappingAlgorithm);
-            var result = await GetAllAsync(decryptCertificate, operationID, authorization);
-            return result;
+            return await GetAllAsync(decryptCertificate, operationID, authorization);
         }
 
         /// <summary>
@@ -512,8 +493,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<GetAllResult> GetAllAsync(byte[] encryptedCertificate, byte[] encryptedPrivateKey, byte[] encryptedPassPhrase, byte[] encryptedTransportKey, AsymmetricEncryptionAlgorithm wrappingAlgorithm, Guid operationID, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateRequest(encryptedCertificate, encryptedPrivateKey, encryptedPassPhrase, encryptedTransportKey, wrappingAlgorithm);
-            var result = await GetAllAsync(decryptCertificate, operationID, authorization);
-            return result;
+            return await GetAllAsync(decryptCertificate, operationID, authorization);
         }
 
         /// <summary>
@@ -525,8 +505,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<GetAllResult> GetAllAsync(string encryptedPassPhrase, string encryptedTransportKey, Guid operationID, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateRequest(encryptedPassPhrase, encryptedTransportKey);
-            var result = await GetAllAsync(decryptCertificate, operationID, authorization);
-            return result;
+            return await GetAllAsync(decryptCertificate, operationID, authorization);
         }
 
         /// <summary>
@@ -538,8 +517,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<GetAllResult> GetAllAsync(byte[] encryptedPassPhrase, byte[] encryptedTransportKey, Guid operationID, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateRequest(encryptedPassPhrase, encryptedTransportKey);
-            var result = await GetAllAsync(decryptCertificate, operationID, authorization);
-            return result;
+            return await GetAllAsync(decryptCertificate, operationID, authorization);
         }
 
         /// <summary>
@@ -552,8 +530,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<GetAllResult> GetAllAsync(string certificateName, string encryptedPassPhrase, string encryptedTransportKey, Guid operationID, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateName, encryptedPassPhrase, encryptedTransportKey);
-            var result = await GetAllAsync(decryptCertificate, operationID, authorization);
-            return result;
+            return await GetAllAsync(decryptCertificate, operationID, authorization);
         }
 
         /// <summary>
@@ -566,8 +543,7 @@ namespace LanvoDor.CfdiDownload.Client
         public async Task<GetAllResult> GetAllAsync(string certificateName, byte[] encryptedPassPhrase, byte[] encryptedTransportKey, Guid operationID, string authorization = null)
         {
             var decryptCertificate = new DecryptCertificateNameRequest(certificateName, encryptedPassPhrase, encryptedTransportKey);
-            var result = await GetAllAsync(decryptCertificate, operationID, authorization);
-            return result;
+            return await GetAllAsync(decryptCertificate, operationID, authorization);
         }
 
         /// <summary>
@@ -588,9 +564,7 @@ namespace LanvoDor.CfdiDownload.Client
             if (!response.IsSuccessStatusCode)
                 throw new ApiCallException(content, (int)response.StatusCode);
 
-            var getAll = JsonConvert.DeserializeObject<GetAllResult>(content);
-
-            return getAll;
+            return JsonConvert.DeserializeObject<GetAllResult>(content);
         }
 
         /// <summary>
@@ -606,9 +580,7 @@ namespace LanvoDor.CfdiDownload.Client
             if (!response.IsSuccessStatusCode)
                 throw new ApiCallException(content, (int)response.StatusCode);
 
-            var getAll = JsonConvert.DeserializeObject<GetAllResult>(content);
-
-            return getAll;
+            return JsonConvert.DeserializeObject<GetAllResult>(content);
         }
         #endregion
     }
