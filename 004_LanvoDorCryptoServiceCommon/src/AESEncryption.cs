@@ -71,9 +71,7 @@ namespace LanvoDor.CryptoService.Common
                         // with a CryptographicException.
                         cryptoStream.FlushFinalBlock();
 
-                        var result = ms.ToArray();
-
-                        return result;
+                        return ms.ToArray();
                     }
                 }
             }
