@@ -21,7 +21,7 @@ namespace LanvoDor.CryptoService.Common
     {
         private static Lazy<Regex> _delimiterRegex = new Lazy<Regex>(() => new Regex(GeneralConstants.REGEXPATTERNFORSUBJECTPARTS, RegexOptions.Compiled));
 
-        private static Lazy<Regex> _rfcextractorRefex = new Lazy<Regex>(() => new Regex(GeneralConstants.RFCEXTRACTIONREGEX, RegexOptions.Compiled));
+        private static Lazy<Regex> _rfcExtractorRegex = new Lazy<Regex>(() => new Regex(GeneralConstants.RFCEXTRACTIONREGEX, RegexOptions.Compiled));
 
         public static List<KeyValuePair<string, string>> Parse(this string data)
         {
@@ -59,7 +59,7 @@ namespace LanvoDor.CryptoService.Common
 
                 var splittedValue = valueParts[0];
 
-                var matchedValue = _rfcextractorRefex.Value.Match(splittedValue);
+                var matchedValue = _rfcExtractorRegex.Value.Match(splittedValue);
 
                 if (matchedValue.Success)
                 {

@@ -127,11 +127,11 @@ namespace LanvoDor.CryptoService.Common
         {
             try
             {
-                var cert = Org.BouncyCastle.Security.PrivateKeyFactory.DecryptKey(pass.ToCharArray(), key);
+                var decryptedKey = Org.BouncyCastle.Security.PrivateKeyFactory.DecryptKey(pass.ToCharArray(), key);
 
                 // Only RSA keys with CRT parameters are accepted; other key types fail the cast
                 // and are reported as a password error.
-                var privStruct = (RsaPrivateCrtKeyParameters)cert;
+                var privStruct = (RsaPrivateCrtKeyParameters)decryptedKey;
 
                 return privStruct.RsaPrivateCrtKeyParametersToRSAParameters();
             }
