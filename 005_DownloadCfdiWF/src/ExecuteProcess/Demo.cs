@@ -16,8 +16,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
         {
             get
             {
-                var result = _wbrowser;
-                return result;
+                return _wbrowser;
             }
             set
             {

@@ -37,8 +37,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
         {
             get
             {
-                var r = base.WBrowser;
-                return r;
+                return base.WBrowser;
             }
             set
             {
@@ -123,9 +122,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
                     tipoDescarga = "CFDI";
                     _waitForm.Step();
 
-                    CFDIResponseParam serviceResponse = new CFDIResponseParam();
-
-                    serviceResponse = Manager.Instance.SendRequest(new RequestServiceParameters()
+                    CFDIResponseParam serviceResponse = Manager.Instance.SendRequest(new RequestServiceParameters()
                     {
                         StartDate = frmW.dtpFechaInicial.Value,
                         EndDate = frmW.dtpFechaFinal.Value.Date,

@@ -19,8 +19,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
         {
             get
             {
-                var result = _wbrowser;
-                return result;
+                return _wbrowser;
             }
             set
             {
@@ -33,10 +32,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
 
             // Type code 3 (manual issued, as ADDManager.DocumentsType reads that list) and the list
             // file are passed to the shared file opener.
-            var result = OpenSelectedFiles(initialPath, fileNameSelectedPath,3);
-
-
-            return result;
+            return OpenSelectedFiles(initialPath, fileNameSelectedPath,3);
         }
     }
 }

@@ -26,8 +26,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
         {
             get
             {
-                var result = _wbrowser;
-                return result;
+                return _wbrowser;
             }
             set
             {
@@ -40,10 +39,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
 
            // Type code 4 (manual received, as ADDManager.DocumentsType reads that list) and the
            // list file are passed to the shared file opener; OpenEmitFiles passes 3.
-           var result = OpenSelectedFiles(initialPath, fileNameSelectedPath, 4);
-
-
-           return result;
+           return OpenSelectedFiles(initialPath, fileNameSelectedPath, 4);
         }
     }
 }

@@ -17,8 +17,7 @@ namespace DownloadCfdi.WF.ExecuteProcess.Abstract
 
         public ExecuteProcessResult ExecuteAction(string guidCompany)
         {
-            var result = _ExecuteAction(guidCompany);
-            return result;
+            return _ExecuteAction(guidCompany);
         }
 
         public abstract ExecuteProcessResult _ExecuteAction(string guidCompany);
