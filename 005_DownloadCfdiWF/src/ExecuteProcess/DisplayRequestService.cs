@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using DownloadCfdi.ADD;
+using DownloadCfdi.ADD.Entities;
 using DownloadCfdi.Bitacora;
 using DownloadCfdi.SATWebServices;
 using DownloadCfdi.UserInterface.SATWebServices;
@@ -72,7 +73,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
 
 
                 // The downloaded documents are in the web-service lists: 5 issued, 6 received.
-                result.typeDocuments = (frmDownload.RequestType == "Emitido") ? 5 : 6;
+                result.typeDocuments = (frmDownload.RequestType == "Emitido") ? (int)DocumentsTypeSAT.EmitidosWS : (int)DocumentsTypeSAT.RecibidosWS;
 
                 if (frmDownload.HasDocuments)
                 {

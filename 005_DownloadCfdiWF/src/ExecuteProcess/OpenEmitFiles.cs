@@ -1,3 +1,4 @@
+using DownloadCfdi.ADD.Entities;
 using DownloadCfdi.WF.Entities;
 using DownloadCfdi.WF.ExecuteProcess.Abstract;
 using DownloadCfdi.WF.Interfaces;
@@ -32,7 +33,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
 
             // Type code 3 (manual issued, as ADDManager.DocumentsType reads that list) and the list
             // file are passed to the shared file opener.
-            return OpenSelectedFiles(initialPath, fileNameSelectedPath,3);
+            return OpenSelectedFiles(initialPath, fileNameSelectedPath, (int)DocumentsTypeSAT.EmitidosManual);
         }
     }
 }

@@ -2,6 +2,7 @@ using Microsoft.Win32;
 
 using System.Windows.Forms;
 
+using DownloadCfdi.ADD.Entities;
 using DownloadCfdi.Bitacora;
 using DownloadCfdi.WF.Interfaces;
 using DownloadCfdi.WF.Entities;
@@ -39,7 +40,7 @@ namespace DownloadCfdi.WF.ExecuteProcess
 
            // Type code 4 (manual received, as ADDManager.DocumentsType reads that list) and the
            // list file are passed to the shared file opener; OpenEmitFiles passes 3.
-           return OpenSelectedFiles(initialPath, fileNameSelectedPath, 4);
+           return OpenSelectedFiles(initialPath, fileNameSelectedPath, (int)DocumentsTypeSAT.RecibidosManual);
         }
     }
 }
