@@ -84,9 +84,9 @@ namespace DownloadCfdi.WF.ExecuteProcess.SATWebService
 
                 var dproveedor = (int) Manager.Instance.DownloadProvider;
                 var classPanel = WBrowser.Document.GetElementById("idRequestPanel");
-                var class2 = classPanel.GetAttribute("className");
+                var panelClassName = classPanel.GetAttribute("className");
 
-                Logger.Logger.WriteLog(LoggerType.Info, $"{class2},{dproveedor}, {forceDisplay} ", MethodBase.GetCurrentMethod());
+                Logger.Logger.WriteLog(LoggerType.Info, $"{panelClassName},{dproveedor}, {forceDisplay} ", MethodBase.GetCurrentMethod());
 
                 // For these two providers the panel is always hidden, even when forceDisplay is
                 // true, overriding what DisplayRequestPanel just set.
