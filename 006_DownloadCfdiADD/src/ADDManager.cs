@@ -94,7 +94,7 @@ namespace DownloadCfdi.ADD
       /// <summary>
       /// xmls que ya estan en el ADD
       /// </summary>
-        public List<Entities.SATReceipt> ExistinONADD {
+        public List<Entities.SATReceipt> ExistingOnADD {
             get { return _ExistingOnADD; }
             set { _ExistingOnADD = value; }
 
@@ -474,8 +474,8 @@ namespace DownloadCfdi.ADD
 
             var uri = new Uri(cm.endpoint + @"/digitalstorage");
 
-            DigitalStorageClient selNew = new DigitalStorageClient();
-            selNew.Endpoint.Address = new EndpointAddress(uri);
+            DigitalStorageClient storageClient = new DigitalStorageClient();
+            storageClient.Endpoint.Address = new EndpointAddress(uri);
 
             foreach (var document in documents)
             {
@@ -521,19 +521,19 @@ namespace DownloadCfdi.ADD
                     string filePath = Path.Combine(tempfolder, document.UUID + ".xml");
                     string fileName = Path.GetFileName(filePath);
                     System.IO.StreamReader reader = new System.IO.StreamReader(filePath);
-                    string sd = reader.ReadToEnd();
+                    string fileContent = reader.ReadToEnd();
                     reader.Close();
-                    string base64encoded = EncodeTo64UTF8(sd);
+                    string base64encoded = EncodeTo64UTF8(fileContent);
                     var x = Encoding.ASCII.GetByteCount(base64encoded);
 
                     // Phrase query on the uuid field; upload happens only when the index has no
                     // hit, so a rerun does not duplicate documents.
                     var queryUUID_Lucene = string.Format("\"uuid:{0}\"", Guid.Parse(document.UUID).ToString());
 
-                    QueryViewerRows rows = CallService(() => selNew.SearchDocument(indexName, queryUUID_Lucene));
+                    QueryViewerRows rows = CallService(() => storageClient.SearchDocument(indexName, queryUUID_Lucene));
 
                     if (rows.totalHits == 0)
-                        CallService(() => selNew.IndexFile(indexName, fileName, base64encoded));
+                        CallService(() => storageClient.IndexFile(indexName, fileName, base64encoded));
                 }
                 catch (Exception)
                 {
@@ -548,9 +548,9 @@ namespace DownloadCfdi.ADD
             return documents;
         }
 
-        private string EncodeTo64UTF8(string m_enc)
+        private string EncodeTo64UTF8(string text)
         {
-            byte[] toArray = System.Text.Encoding.UTF8.GetBytes(m_enc);
+            byte[] toArray = System.Text.Encoding.UTF8.GetBytes(text);
             string returnValue = System.Convert.ToBase64String(toArray);
             return returnValue;
         }
@@ -570,10 +570,10 @@ namespace DownloadCfdi.ADD
 
 
 
-        private List<string> getResposablesLucene(string guidCompany, int type)
+        private List<string> getResponsablesLucene(string guidCompany, int type)
         {
-            DigitalStorageClient selNew = new DigitalStorageClient();
-            selNew.Endpoint.Address = new EndpointAddress(GetUri("digitalstorage"));
+            DigitalStorageClient storageClient = new DigitalStorageClient();
+            storageClient.Endpoint.Address = new EndpointAddress(GetUri("digitalstorage"));
             string strTaxIDNumber = string.Empty;
             var sess = GetSession(guidCompany);
 
@@ -597,7 +597,7 @@ namespace DownloadCfdi.ADD
 
             // Only the first 20 results are read, so responsible names are taken from that sample
             // only.
-            var luceneResult = CallService(() => selNew.SearchDocumentDSL(sess.guid, strQuery.ToString(), 0, 20, "RFC", false, SortFieldType.STRING, vt));
+            var luceneResult = CallService(() => storageClient.SearchDocumentDSL(sess.guid, strQuery.ToString(), 0, 20, "RFC", false, SortFieldType.STRING, vt));
 
             var documentsSAT = JsonConvert.DeserializeObject<List<DocumentADD>>(luceneResult.PVResultsJSON);
             if (documentsSAT != null && documentsSAT.Count() > 0)
@@ -613,9 +613,9 @@ namespace DownloadCfdi.ADD
 
         private string getGuidDocumentByUUID(string guidCompany, string uuid)
         {
-            DigitalStorageClient selNew = new DigitalStorageClient();
-            selNew.Endpoint.Address = new EndpointAddress(GetUri("digitalstorage"));
-            string strTaxIDNumber = string.Empty;
+            DigitalStorageClient storageClient = new DigitalStorageClient();
+            storageClient.Endpoint.Address = new EndpointAddress(GetUri("digitalstorage"));
+            string guidDocument = string.Empty;
             var sess = GetSession(guidCompany);
 
             System.Text.StringBuilder strQuery = new System.Text.StringBuilder();
@@ -630,17 +630,17 @@ namespace DownloadCfdi.ADD
             }
             // The very large page size fetches every hit; only the first one's GuidDocument is
             // used.
-            var luceneResult = CallService(() => selNew.SearchDocumentDSL(sess.guid, strQuery.ToString(), 0, 99999999, "RFC", false, SortFieldType.STRING, vt));
+            var luceneResult = CallService(() => storageClient.SearchDocumentDSL(sess.guid, strQuery.ToString(), 0, 99999999, "RFC", false, SortFieldType.STRING, vt));
 
             var documentsSAT = JsonConvert.DeserializeObject<List<DocumentADD>>(luceneResult.PVResultsJSON);
             if (documentsSAT != null && documentsSAT.Count() > 0)
             {
                 if (documentsSAT.FirstOrDefault().GuidDocument.HasValue)
                 {
-                    strTaxIDNumber = documentsSAT.FirstOrDefault().GuidDocument.ToString();
+                    guidDocument = documentsSAT.FirstOrDefault().GuidDocument.ToString();
                 }
             }
-            return strTaxIDNumber;
+            return guidDocument;
         }
 
         private List<Entities.SATReceipt> existsDocumentsADD(List<Entities.SATReceipt> list, string guidCompany, bool exists, ref LoadingSummary summary)
@@ -694,18 +694,18 @@ namespace DownloadCfdi.ADD
             // Everything not selected counts as already in the ADD. Except compares by reference
             // here unless SATReceipt overrides equality.
             _ExistingOnADD = list.Except(newListResult).ToList();
-            string Arroba = string.Empty;
+            string separator = string.Empty;
             // Adds a separator only when the endpoint does not already end in '/', so the REST url
             // never gets a doubled slash.
             if (!cm.endpoint.Last().Equals('/'))
             {
-                Arroba = @"/";
+                separator = @"/";
             }
             if (_ExistingOnADD != null)
             {
                 summary.Counter = this._ExistingOnADD.Count;
                 summary.StepMessage = "por verificar metadata.";
-                var client2 = new Add.storageRestServices(guidCompany, cm.endpoint + Arroba+"storageRestServices");
+                var restClient = new Add.storageRestServices(guidCompany, cm.endpoint + separator+"storageRestServices");
                 _ExistingOnADD.ForEach(delegate (Entities.SATReceipt doc)
                 {
                     // Maps the numeric state to the text used by the store's status metadata
@@ -715,10 +715,10 @@ namespace DownloadCfdi.ADD
                     else if (doc.Estado == "1")
                         doc.Estado = "Timbrado";
 
-                    var resultRestService = client2.GetDocumentGUID(doc.UUID.ToString());
+                    var resultRestService = restClient.GetDocumentGUID(doc.UUID.ToString());
                     if (resultRestService != null && resultRestService.Any())
                     {                     
-                        var lstStatusApp = client2.GetDocumentInfo(resultRestService.FirstOrDefault().guiddocument);
+                        var lstStatusApp = restClient.GetDocumentInfo(resultRestService.FirstOrDefault().guiddocument);
                         if (lstStatusApp != null && lstStatusApp.Any())
                         {
                             if (!string.IsNullOrEmpty(doc.Estado))
@@ -1132,13 +1132,13 @@ namespace DownloadCfdi.ADD
             string strVersion = string.Empty;
             try
             {
-                SaciServicesClient selSE = new SaciServicesClient();
+                SaciServicesClient saciClient = new SaciServicesClient();
                                                                           
                 var uri = new Uri(cm.endpoint+"/dalriren");
                 if (Directory.Exists("\\cac\\")) { File.WriteAllText("\\cac\\xml.txt", uri.ToString()); }
 
-                selSE.Endpoint.Address = new EndpointAddress(uri);
-                ApplicationInfo appInfo = CallService(() => selSE.GetApplicationInfo());
+                saciClient.Endpoint.Address = new EndpointAddress(uri);
+                ApplicationInfo appInfo = CallService(() => saciClient.GetApplicationInfo());
                 if (appInfo != null)
                     strVersion = appInfo.version;
                 return strVersion;
@@ -1150,31 +1150,31 @@ namespace DownloadCfdi.ADD
         }
         public bool ValidateDalrirenVersion()
         {
-            bool isOldVersion = true;
-            int v1Minor = 0;
+            bool isValidVersion = true;
+            int versionComparison = 0;
             string version = GetDalrirenVersion();
 
             if (version != null && version != "")
-                v1Minor = new Version(version).CompareTo(new Version("3.1.0.0"));
+                versionComparison = new Version(version).CompareTo(new Version("3.1.0.0"));
 
-            // A version before the reference gives false, so isOldVersion is true for newer or
+            // A version before the reference gives false, so isValidVersion is true for newer or
             // equal versions.
-            if (v1Minor < 0) isOldVersion = false;
+            if (versionComparison < 0) isValidVersion = false;
 
-            return isOldVersion;
+            return isValidVersion;
         }
         public bool ValidateDalrirenVersion(string versionCompare)
         {
-            bool isOldVersion = true;
-            int v1Minor = 0;
+            bool isValidVersion = true;
+            int versionComparison = 0;
             string version = GetDalrirenVersion();
 
             if (version != null && version != "")
-                v1Minor = new Version(version).CompareTo(new Version(versionCompare));
+                versionComparison = new Version(version).CompareTo(new Version(versionCompare));
 
-            if (v1Minor < 0) isOldVersion = false;
+            if (versionComparison < 0) isValidVersion = false;
 
-            return isOldVersion;
+            return isValidVersion;
         }
         public List<Entities.SATReceipt> GetLatestUpload(string guidCompany)
         {
@@ -1198,12 +1198,12 @@ namespace DownloadCfdi.ADD
             l.Add(new ListItem() { Text = EMPTY_COMBOTEXT, Value = "0" });
             try
             {
-                List<string> lstResponsablesEmitted = getResposablesLucene(guidCompany, (int)DocumentsTypeSAT.Emitted);
+                List<string> lstResponsablesEmitted = getResponsablesLucene(guidCompany, (int)DocumentsTypeSAT.Emitted);
                 // Values restart at 1 for each list, so emitted and received entries can share
                 // Values; duplicate names across both lists are not merged.
                 l.AddRange(lstResponsablesEmitted.Select((p, index) => new ListItem() { Text = p, Value = (++index).ToString() }));
 
-                List<string> lstResponsablesReceived = getResposablesLucene(guidCompany, (int)DocumentsTypeSAT.Received);
+                List<string> lstResponsablesReceived = getResponsablesLucene(guidCompany, (int)DocumentsTypeSAT.Received);
                 l.AddRange(lstResponsablesReceived.Select((p, index) => new ListItem() { Text = p, Value = (++index).ToString() }));
 
                 // Cached in the ASP.NET session; the catch returns just the placeholder entry when
@@ -1351,8 +1351,8 @@ namespace DownloadCfdi.ADD
                 {
                     Session session = GetSession(guidCompany);
 
-                    DigitalStorageClient selNew = new DigitalStorageClient();
-                    selNew.Endpoint.Address = new EndpointAddress(GetUri("digitalstorage"));
+                    DigitalStorageClient storageClient = new DigitalStorageClient();
+                    storageClient.Endpoint.Address = new EndpointAddress(GetUri("digitalstorage"));
                     foreach (var item in list)
                     {
                         string guidDoc = item.GuidDocument.ToString();
@@ -1423,7 +1423,7 @@ namespace DownloadCfdi.ADD
 
                             if (lstMetaAppObj.Count > 0)
                             {
-                                CallService(() => selNew.SetMetadataApps(session.guid, lstMetaAppObj.ToArray()));
+                                CallService(() => storageClient.SetMetadataApps(session.guid, lstMetaAppObj.ToArray()));
                             }
                         }
                         else
@@ -1445,14 +1445,14 @@ namespace DownloadCfdi.ADD
             }
         }
 
-        public string tryGetStrValueDictionary(XmlAttributeCollection Dictionary, string Key)
+        public string tryGetStrValueDictionary(XmlAttributeCollection attributes, string name)
         {
             try
             {
                 // Matches the attribute name ignoring case, so CFDI 3.2 and 3.3 spellings both
                 // work. A missing or duplicated attribute ends in null.
-                var valor = Dictionary.Cast<XmlAttribute>()
-                    .Where(a => String.Compare(a.Name, Key, true) == 0)
+                var valor = attributes.Cast<XmlAttribute>()
+                    .Where(a => String.Compare(a.Name, name, true) == 0)
                     .SingleOrDefault().Value;
                 return valor;
             }

@@ -11,7 +11,7 @@ namespace DownloadCfdi.ADD.Utilities
         /// Byte order mark. Encoding.UTF8 writes it as a preamble and GetString keeps it as a
         /// leading character, so it is stripped from the output.
         /// </summary>
-        private const string blobCharacter = "\xFEFF";
+        private const string byteOrderMark = "\xFEFF";
 
         private static string UTF8ByteArrayToString(byte[] characters)
         {
@@ -48,7 +48,7 @@ namespace DownloadCfdi.ADD.Utilities
                 xmlString = UTF8ByteArrayToString(memoryStream.ToArray());
                 memoryStream.Dispose();
                 xmlTextWriter.Dispose();
-                return xmlString.Replace(blobCharacter, string.Empty);
+                return xmlString.Replace(byteOrderMark, string.Empty);
             }
             catch (System.Exception)
             {
