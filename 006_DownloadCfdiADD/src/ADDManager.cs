@@ -144,8 +144,7 @@ namespace DownloadCfdi.ADD
        
         private Uri GetUri(string dalrirenUri)
         {
-            var _uri = new Uri(string.Format("{0}/{1}", cm.endpoint, dalrirenUri));
-            return _uri;
+            return new Uri(string.Format("{0}/{1}", cm.endpoint, dalrirenUri));
         }
 
         private TimbreFiscalDigital getTFD(Comprobante comprobanteCFDI)
@@ -551,8 +550,7 @@ namespace DownloadCfdi.ADD
         private string EncodeTo64UTF8(string text)
         {
             byte[] toArray = System.Text.Encoding.UTF8.GetBytes(text);
-            string returnValue = System.Convert.ToBase64String(toArray);
-            return returnValue;
+            return System.Convert.ToBase64String(toArray);
         }
 
 
@@ -1451,10 +1449,9 @@ namespace DownloadCfdi.ADD
             {
                 // Matches the attribute name ignoring case, so CFDI 3.2 and 3.3 spellings both
                 // work. A missing or duplicated attribute ends in null.
-                var valor = attributes.Cast<XmlAttribute>()
+                return attributes.Cast<XmlAttribute>()
                     .Where(a => String.Compare(a.Name, name, true) == 0)
                     .SingleOrDefault().Value;
-                return valor;
             }
             catch
             {

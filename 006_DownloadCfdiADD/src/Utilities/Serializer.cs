@@ -16,15 +16,13 @@ namespace DownloadCfdi.ADD.Utilities
         private static string UTF8ByteArrayToString(byte[] characters)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            string constructedString = encoding.GetString(characters);
-            return (constructedString);
+            return encoding.GetString(characters);
         }
 
         private static byte[] StringToUTF8ByteArray(string pXmlString)
         {
             UTF8Encoding encoding = new UTF8Encoding();
-            byte[] byteArray = encoding.GetBytes(pXmlString);
-            return byteArray;
+            return encoding.GetBytes(pXmlString);
         }
 
         /// <summary>
@@ -70,8 +68,7 @@ namespace DownloadCfdi.ADD.Utilities
         {
             XmlSerializer serializer = new XmlSerializer(typeof(T));
             using System.IO.TextReader filestream = new System.IO.StreamReader(aFileName);
-            T loadedObj = (T)serializer.Deserialize(filestream);
-            return loadedObj;
+            return (T)serializer.Deserialize(filestream);
         }
 
         public static T DeserializeObject<T>(string xml)
