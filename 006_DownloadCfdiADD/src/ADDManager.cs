@@ -259,28 +259,28 @@ namespace DownloadCfdi.ADD
                 // Types 0 and 1 share the emitted file. An unknown type leaves the path empty and
                 // the read below fails.
                 case 0:
-                case 1: // EMITIDOS
+                case (int)DocumentsTypeSAT.Emitted: // EMITIDOS
                     pathToSave = GetTempDirectory() + @"\DocumentosEmitidos.xml";
                     break;
-                case 2: // RECIBIDO
+                case (int)DocumentsTypeSAT.Received: // RECIBIDO
                     pathToSave = GetTempDirectory() + @"\DocumentosRecibidos.xml";
                     break;
-                case 3: // MANUAL EMITIDO
+                case (int)DocumentsTypeSAT.EmitidosManual: // MANUAL EMITIDO
                     pathToSave = GetTempDirectory() + @"\DocumentosManualEmitidos.xml";
                     break;
-                case 4: // MANUAL RECIBIDO
+                case (int)DocumentsTypeSAT.RecibidosManual: // MANUAL RECIBIDO
                     pathToSave = GetTempDirectory() + @"\DocumentosManualRecibidos.xml";
                     break;
-                case 5: // WS EMITIDOS
+                case (int)DocumentsTypeSAT.EmitidosWS: // WS EMITIDOS
                     pathToSave = GetTempDirectory() + @"\DocumentosWSEmitidos.xml";
                     break;
-                case 6: // WS RECIBIDOS
+                case (int)DocumentsTypeSAT.RecibidosWS: // WS RECIBIDOS
                     pathToSave = GetTempDirectory() + @"\DocumentosWSRecibidos.xml";
                     break;
-                case 7: // Datalake EMITIDOS
+                case (int)DocumentsTypeSAT.EmitidosDatalake: // Datalake EMITIDOS
                     pathToSave = GetTempDirectory() + @"\DocumentosDatalakeEmitidos.xml";
                     break;
-                case 8: // Datalake RECIBIDOS
+                case (int)DocumentsTypeSAT.RecibidosDatalake: // Datalake RECIBIDOS
                     pathToSave = GetTempDirectory() + @"\DocumentosDatalakeRecibidos.xml";
                     break;
                 default:
