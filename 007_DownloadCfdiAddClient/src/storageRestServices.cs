@@ -42,7 +42,7 @@ namespace DownloadCfdi.Add.Client
         private string _guidEmpresa;
 
         private string _appid;
-        private string _conrpaqtoken;
+        private string _contpaqtoken;
         private string _applicationtype;
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace DownloadCfdi.Add.Client
                     // These three headers are added to every HttpClient-based call, but not to the
                     // RestSharp uploads, which only send ApplicationType.
                     httpClient.DefaultRequestHeaders.Add("appid", _appid);
-                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _conrpaqtoken);
+                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _contpaqtoken);
                     httpClient.DefaultRequestHeaders.Add("ApplicationType", _applicationtype);
 
 
@@ -278,7 +278,7 @@ namespace DownloadCfdi.Add.Client
                         .Replace("{guiddoc}", guiddoc);
 
                     httpClient.DefaultRequestHeaders.Add("appid", _appid);
-                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _conrpaqtoken);
+                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _contpaqtoken);
                     httpClient.DefaultRequestHeaders.Add("ApplicationType", _applicationtype);
 
                     var httpResponse = httpClient.GetAsync(_storageServiceUrl + uri);
@@ -331,7 +331,7 @@ namespace DownloadCfdi.Add.Client
                         .Replace("{guiddoc}", uuid);
 
                     httpClient.DefaultRequestHeaders.Add("appid", _appid);
-                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _conrpaqtoken);
+                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _contpaqtoken);
                     httpClient.DefaultRequestHeaders.Add("ApplicationType", _applicationtype);
 
                     var httpResponse = httpClient.GetAsync(_storageServiceUrl + uri);
@@ -377,7 +377,7 @@ namespace DownloadCfdi.Add.Client
                     string uri = UPD_METADATADOC.Replace("{guidempresa}", _guidEmpresa).Replace("{guiddoc}", guiddoc);
 
                     httpClient.DefaultRequestHeaders.Add("appid", _appid);
-                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _conrpaqtoken);
+                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _contpaqtoken);
                     httpClient.DefaultRequestHeaders.Add("ApplicationType", _applicationtype);
 
 
@@ -458,7 +458,7 @@ namespace DownloadCfdi.Add.Client
                     string uri = GET_ADDVERSION.Replace("{GUIDEMPRESA}", _guidEmpresa);
 
                     httpClient.DefaultRequestHeaders.Add("appid", _appid);
-                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _conrpaqtoken);
+                    httpClient.DefaultRequestHeaders.Add("contpaqtoken", _contpaqtoken);
                     httpClient.DefaultRequestHeaders.Add("ApplicationType", _applicationtype);
 
                     var httpResponse = httpClient.GetAsync(_storageServiceUrl + uri).Result;
