@@ -36,8 +36,8 @@ namespace DownloadCfdi.SATWebServices
         private static volatile Manager _instance;
 
         // LocalStorage Access
-        private ILocalStorage _localStorage;
-        private QueryData _LocalStorageRequest;
+        private ILocalStorage _fielStorage;
+        private QueryData _requestStorage;
 
         private IScheduler _scheduler;
 
@@ -130,8 +130,8 @@ namespace DownloadCfdi.SATWebServices
         /// </summary>
         public Manager()
         {
-            _localStorage = new FIELData();
-            _LocalStorageRequest = new QueryData();
+            _fielStorage = new FIELData();
+            _requestStorage = new QueryData();
         }
 
         public void AddNewFiel(FielRow fiel)
@@ -143,7 +143,7 @@ namespace DownloadCfdi.SATWebServices
 
             try
             {
-                _localStorage.Save(fiel);
+                _fielStorage.Save(fiel);
             }
             catch (Exception ex)
             {
@@ -168,7 +168,7 @@ namespace DownloadCfdi.SATWebServices
             {
                 // Returns null both when no record exists and when storage fails; the failure case
                 // also raises LocalStorageError.
-                dynamic result = _localStorage.GetData(RFC);
+                dynamic result = _fielStorage.GetData(RFC);
 
                 if (result == null)
                     return null;
@@ -198,7 +198,7 @@ namespace DownloadCfdi.SATWebServices
 
             try
             {
-                _localStorage.Update(fiel);
+                _fielStorage.Update(fiel);
             }
             catch (Exception ex)
             {
@@ -224,7 +224,7 @@ namespace DownloadCfdi.SATWebServices
                     throw new Exception("RFC No Valido");
                 }
 
-                _localStorage.Delete(RFC);
+                _fielStorage.Delete(RFC);
 
                 // If the deleted RFC is the one selected for downloads, the selection is cleared
                 // (compared ignoring case) so later request listings do not use a deleted RFC.
@@ -254,7 +254,7 @@ namespace DownloadCfdi.SATWebServices
 
             try
             {
-                List<dynamic> result = _localStorage.GetAllData();
+                List<dynamic> result = _fielStorage.GetAllData();
 
                 foreach (object i in result)
                 {
@@ -278,14 +278,14 @@ namespace DownloadCfdi.SATWebServices
 
         public int GetNewId()
         {
-            return _LocalStorageRequest.CreateNextId();
+            return _requestStorage.CreateNextId();
         }
 
         public void AddNewRequest(string data)
         {
             try
             {
-                _LocalStorageRequest.Save(data);
+                _requestStorage.Save(data);
             }
             catch (Exception ex)
             {
@@ -304,7 +304,7 @@ namespace DownloadCfdi.SATWebServices
         {
             try
             {
-                _LocalStorageRequest.Save(data);
+                _requestStorage.Save(data);
             }
             catch (Exception ex)
             {
@@ -326,7 +326,7 @@ namespace DownloadCfdi.SATWebServices
             {
                 // GetData is cast to string; a non-string result throws here and is reported as a
                 // storage error, returning null.
-                result = (string)_LocalStorageRequest.GetData(Id);
+                result = (string)_requestStorage.GetData(Id);
 
                 return result.ToType<RequestRow>(typeof(RequestRow)) as RequestRow;
             }
@@ -349,7 +349,7 @@ namespace DownloadCfdi.SATWebServices
         {
             try
             {
-                var result = _LocalStorageRequest.GetDataByDownloadGUID(IdRequest);
+                var result = _requestStorage.GetDataByDownloadGUID(IdRequest);
 
                 if (result == null)
                     return null;
@@ -375,7 +375,7 @@ namespace DownloadCfdi.SATWebServices
         {
             try
             {
-                _LocalStorageRequest.Update(data);
+                _requestStorage.Update(data);
             }
             catch (Exception ex)
             {
@@ -394,7 +394,7 @@ namespace DownloadCfdi.SATWebServices
         {
             try
             {
-                _LocalStorageRequest.Delete(Id);
+                _requestStorage.Delete(Id);
             }
             catch (Exception ex)
             {
@@ -417,7 +417,7 @@ namespace DownloadCfdi.SATWebServices
             {
                 // Only requests for RfcForDownloads are listed; an empty or null result gives an
                 // empty list.
-                var result = _LocalStorageRequest.GetAllDataByRfc(RfcForDownloads);
+                var result = _requestStorage.GetAllDataByRfc(RfcForDownloads);
                 if (result != null && result.Any())
                 {
                     foreach (object i in result)
@@ -471,14 +471,14 @@ namespace DownloadCfdi.SATWebServices
         /// </summary>
         public List<Metadata> DownloadRequest(CfdiDownloadDto request, Action<long> refreshAction)
         {
-            List<Metadata> vm = new List<Metadata>();
+            List<Metadata> metadata = new List<Metadata>();
             try
             {
                 var service = new CFDISATPlatformService();
 
                 var response = service.SendDownloadRequest(request, refreshAction, LocalClientType.Default);
 
-                vm = response;
+                metadata = response;
             }
             catch (AggregateException ex)
             {
@@ -489,7 +489,7 @@ namespace DownloadCfdi.SATWebServices
                 throw;
             }
 
-            return vm;
+            return metadata;
         }
 
         public IEnumerable<StatusResponseItem> GetStatus(StatusRequest request)
@@ -521,13 +521,13 @@ namespace DownloadCfdi.SATWebServices
         /// </summary>
         public List<Metadata> RequestAllinOne(LoginParameters credentials, RequestComplexParameters request, LocalClientType clientType, ref bool cancelOption, Action<long> refreshAction)
         {
-            List<Metadata> vm = null;
+            List<Metadata> metadata = null;
 
             try
             {
                 var service = new CFDISATPlatformService();
 
-                vm = service.RequestAllinOne(credentials, request, clientType, ref cancelOption, refreshAction);
+                metadata = service.RequestAllinOne(credentials, request, clientType, ref cancelOption, refreshAction);
             }
             catch (AggregateException ex)
             {
@@ -538,18 +538,18 @@ namespace DownloadCfdi.SATWebServices
                 throw;
             }
 
-            return vm;
+            return metadata;
         }
 
         public CountResponse Count(LoginParameters credentials, RequestComplexParameters request, LocalClientType clientType)
         {
-            CountResponse vm = null;
+            CountResponse count = null;
 
             try
             {
                 var service = new CFDISATPlatformService();
 
-                vm = service.Count(credentials, request, clientType);
+                count = service.Count(credentials, request, clientType);
             }
             catch (AggregateException ex)
             {
@@ -560,7 +560,7 @@ namespace DownloadCfdi.SATWebServices
                 throw;
             }
 
-            return vm;
+            return count;
         }
 
         #region Polling
@@ -654,20 +654,20 @@ namespace DownloadCfdi.SATWebServices
         /// Never returns normally: it always throws, so callers' catch blocks end the call and
         /// their later return is not reached after an AggregateException.
         /// </summary>
-        private string ManageException(AggregateException ex1)
+        private string ManageException(AggregateException ex)
         {
-            if (ex1.InnerException != null)
+            if (ex.InnerException != null)
             {
                 // Any inner message containing "401" refreshes the app token before rethrowing;
                 // other inner failures rethrow without the refresh.
-                if (ex1.InnerException.Message != null && ex1.InnerException.Message.Contains("401"))
+                if (ex.InnerException.Message != null && ex.InnerException.Message.Contains("401"))
                 {
                     AppKeyGenerator.UpdateToken();
                 }
 
                 // Rethrows as a plain Exception carrying only the inner message, so the original
                 // exception type and stack trace are lost to callers.
-                throw new Exception(ex1.InnerException.Message);
+                throw new Exception(ex.InnerException.Message);
             }
             else
             {

@@ -272,7 +272,7 @@ namespace DownloadCfdi.SATWebServices.Services
             List<string> files = new List<string>();
 
             string downloadFolder = Guid.NewGuid().ToString();
-            string finalRelativeDhDownloadPath = Path.Combine(tempPath, downloadFolder);
+            string tempDownloadPath = Path.Combine(tempPath, downloadFolder);
 
             int item = 1;
 
@@ -282,25 +282,25 @@ namespace DownloadCfdi.SATWebServices.Services
                 // The item counter numbers files by URI position. For example, the second URI, if
                 // it contains ".zip", becomes "documents__2.zip".
                 string fileName = "<tag>_" + item.ToString();
-                string fileExtention = string.Empty;
+                string fileExtension = string.Empty;
                 // A URI that contains neither ".json" nor ".zip" is still downloaded with no
                 // extension but is never processed. A URI that contains both is added to the list
                 // twice.
                 if (uri.Contains(".json"))
                 {
                     fileName = fileName.Replace("<tag>", "metadata");
-                    fileExtention = "json";
-                    files.Add(finalRelativeDhDownloadPath + "\\" + fileName + "." + fileExtention);
+                    fileExtension = "json";
+                    files.Add(tempDownloadPath + "\\" + fileName + "." + fileExtension);
                 }
 
                 if (uri.Contains(".zip"))
                 {
                     fileName = fileName.Replace("<tag>", "documents_");
-                    fileExtention = "zip";
-                    files.Add(finalRelativeDhDownloadPath + "\\" + fileName + "." + fileExtention);
+                    fileExtension = "zip";
+                    files.Add(tempDownloadPath + "\\" + fileName + "." + fileExtension);
                 }
                 FileDownloader downloader = new FileDownloader();
-                downloader.DownloadFile(uri, fileExtention, fileName, finalRelativeDhDownloadPath, refreshAction);
+                downloader.DownloadFile(uri, fileExtension, fileName, tempDownloadPath, refreshAction);
 
                 item++;
             }
@@ -325,7 +325,7 @@ namespace DownloadCfdi.SATWebServices.Services
             try
             {
                 // Cleanup failures are ignored so that the metadata is still returned.
-                Directory.Delete(finalRelativeDhDownloadPath, true);
+                Directory.Delete(tempDownloadPath, true);
             }
             catch (Exception)
             {
