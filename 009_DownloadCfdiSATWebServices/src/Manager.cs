@@ -354,7 +354,7 @@ namespace DownloadCfdi.SATWebServices
                 if (result == null)
                     return null;
 
-                return ((object)result).ToType<RequestRow>(typeof(RequestRow)) as RequestRow;
+                return result.ToType<RequestRow>(typeof(RequestRow)) as RequestRow;
             }
             catch (Exception ex)
             {
@@ -422,8 +422,7 @@ namespace DownloadCfdi.SATWebServices
                 {
                     foreach (object i in result)
                     {
-                        var obj = i.ToType<RequestRow>(typeof(RequestRow)) as RequestRow;
-                        response.Add(obj);
+                        response.Add(i.ToType<RequestRow>(typeof(RequestRow)) as RequestRow);
                     }
                 }
             }
@@ -451,9 +450,7 @@ namespace DownloadCfdi.SATWebServices
                 CFDISATPlatformService service = new CFDISATPlatformService();
                 // The returned operation ID is stored in OperationID; on failure ManageException
                 // throws, so an empty result is never returned after an AggregateException.
-                string response = service.SendCertificateRequest(requestParams, LocalClientType.Default);
-
-                resultItem.OperationID = response;
+                resultItem.OperationID = service.SendCertificateRequest(requestParams, LocalClientType.Default);
             }
             catch (AggregateException ex)
             {
@@ -476,9 +473,7 @@ namespace DownloadCfdi.SATWebServices
             {
                 var service = new CFDISATPlatformService();
 
-                var response = service.SendDownloadRequest(request, refreshAction, LocalClientType.Default);
-
-                metadata = response;
+                metadata = service.SendDownloadRequest(request, refreshAction, LocalClientType.Default);
             }
             catch (AggregateException ex)
             {

@@ -116,7 +116,6 @@ namespace DownloadCfdi.SATWebServices.Services
                     User = credentials.User
                 };
                 Client client = new Client(CfdiDownloadParameter, clientType);
-                Guid idRequest = Guid.Empty;
                 Task.Run(() => { client.Login(); }).Wait();
             }, credentials);
         }
