@@ -48,12 +48,11 @@ namespace DownloadCfdi.SATWebServices.Services
             byte[] keyBytes = File.ReadAllBytes(datosFiel.KeyFullPath);
             byte[] bytes = CerKey2Pfx(datosFiel.Password, cerX509, keyBytes);
 
-            X509Certificate2 certifcate = ObtenerX509Certificado(bytes, datosFiel.Password);
+            X509Certificate2 certificate = ObtenerX509Certificado(bytes, datosFiel.Password);
 
-            this.SatServicesParameters.certificate = certifcate;
+            this.SatServicesParameters.certificate = certificate;
 
-            string tokenSAT = ObtenerToken(this.SatServicesParameters, certifcate);
-            return tokenSAT;
+            return ObtenerToken(this.SatServicesParameters, certificate);
         }
 
         /// <summary>
@@ -95,11 +94,11 @@ namespace DownloadCfdi.SATWebServices.Services
             return new X509Certificate2(pfx, password, X509KeyStorageFlags.MachineKeySet | X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
         }
 
-        private static string ObtenerToken(SatServicesParameters parametersSAT, X509Certificate2 certifcate)
+        private static string ObtenerToken(SatServicesParameters parametersSAT, X509Certificate2 certificate)
         {
             Autenticacion autenticacion = new Autenticacion(parametersSAT.UrlAutentica);
 
-            autenticacion.Generate(certifcate);
+            autenticacion.Generate(certificate);
             // The token is whatever text the authentication service returns.
             return autenticacion.Send(null);
         }
