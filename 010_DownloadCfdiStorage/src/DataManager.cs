@@ -71,10 +71,9 @@ namespace DownloadCfdi.Storage
             {
                 // Get a collection (or create, if it doesn't exists yet)
                 var col = db.GetCollection(_tableName);
-                var docId = Id;
 
                 // Delete a document by Id
-                col.Delete(docId);
+                col.Delete(Id);
             }
         }
 

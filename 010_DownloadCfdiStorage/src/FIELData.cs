@@ -19,20 +19,20 @@ namespace DownloadCfdi.Storage
                 // Get a collection (or create, if doesn't exist)
                 var col = db.GetCollection("FIELPath");
                 // The Id is compared as a string, with no conversion to a number.
-                var field = col.FindOne(Query.EQ("_id", Id));
-                if(field != null)
+                var fiel = col.FindOne(Query.EQ("_id", Id));
+                if(fiel != null)
                 {
                     // This single-record shape includes Password, which the list shape in
                     // GetAllData leaves out.
                     dataToReturn = new {
-                        Id = field["_id"].AsString,
-                        CertificateName = field["CertificateName"].AsString,
-                        CertificateFullPath = field["CertificateFullPath"].AsString,
-                        CertificateB64 = field["CertificateB64"].AsString,
-                        KeyName = field["KeyName"].AsString,
-                        KeyFullPath = field["KeyFullPath"].AsString,
-                        KeyB64 = field["KeyB64"].AsString,
-                        Password = field["Password"].AsString
+                        Id = fiel["_id"].AsString,
+                        CertificateName = fiel["CertificateName"].AsString,
+                        CertificateFullPath = fiel["CertificateFullPath"].AsString,
+                        CertificateB64 = fiel["CertificateB64"].AsString,
+                        KeyName = fiel["KeyName"].AsString,
+                        KeyFullPath = fiel["KeyFullPath"].AsString,
+                        KeyB64 = fiel["KeyB64"].AsString,
+                        Password = fiel["Password"].AsString
                     };
                 }
             }
@@ -47,13 +47,13 @@ namespace DownloadCfdi.Storage
             {
                 // Get a collection (or create, if doesn't exist)
                 var col = db.GetCollection("FIELPath");
-                var fields = col.FindAll();
-                if (fields != null)
+                var fiels = col.FindAll();
+                if (fiels != null)
                 {
-                    foreach(BsonDocument document in fields)
+                    foreach(BsonDocument document in fiels)
                     {
                         // Password is not copied here, so listing the records never returns it.
-                        var field = new
+                        var fiel = new
                         {
                             Id = document["_id"].AsString,
                             CertificateName = document["CertificateName"].AsString,
@@ -63,7 +63,7 @@ namespace DownloadCfdi.Storage
                             KeyFullPath = document["KeyFullPath"].AsString,
                             KeyB64 = document["KeyB64"].AsString
                         };
-                        dataToReturn.Add(field);
+                        dataToReturn.Add(fiel);
                     }
                 }
             }

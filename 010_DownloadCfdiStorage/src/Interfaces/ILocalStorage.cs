@@ -9,7 +9,7 @@ namespace DownloadCfdi.Storage.Interfaces
         /// <summary>
         /// The argument is the _id of the record to remove.
         /// </summary>
-        void Delete(string RFC);
+        void Delete(string Id);
         void Update(object dataToUpdate);
         List<object> GetAllData();
     }
