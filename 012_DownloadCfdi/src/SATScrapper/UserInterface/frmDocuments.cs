@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using SATScrapper.Common;
 using SATScrapper.Common.ErrorHandling;
 using DownloadCfdi.ADD;
+using DownloadCfdi.ADD.Entities;
 using DownloadCfdi.ADD.Utilities;
 using DownloadCfdi.SATWebServices;
 using SATScrapper.Web;
@@ -281,11 +282,11 @@ namespace SATScrapper.UserInterface
             // temp file name and log type will not match the grid.
             if (frmLogin._typeDocument == "Recibidos")
             {
-                pathTempFileDownloaded = Path.Combine(DownloadCfdi.ADD.ADDManager.GetTempDirectory(2), "DocumentosRecibidos.xml");
+                pathTempFileDownloaded = Path.Combine(DownloadCfdi.ADD.ADDManager.GetTempDirectory((int)DocumentsTypeSAT.Received), "DocumentosRecibidos.xml");
             }
             else
             {
-                pathTempFileDownloaded = Path.Combine(DownloadCfdi.ADD.ADDManager.GetTempDirectory(1), "DocumentosEmitidos.xml");
+                pathTempFileDownloaded = Path.Combine(DownloadCfdi.ADD.ADDManager.GetTempDirectory((int)DocumentsTypeSAT.Emitted), "DocumentosEmitidos.xml");
             }
 
             List<Document> Downloaded = satRetriever.getItemsProcessed().Where(x => x.Retrieved).ToList();
@@ -602,11 +603,11 @@ namespace SATScrapper.UserInterface
 
                 if (frmLogin._typeDocument == "Recibidos")
                 {
-                    System.IO.File.WriteAllText(DownloadCfdi.ADD.ADDManager.GetTempDirectory(2) + "\\DocumentosRecibidos.xml", json);
+                    System.IO.File.WriteAllText(DownloadCfdi.ADD.ADDManager.GetTempDirectory((int)DocumentsTypeSAT.Received) + "\\DocumentosRecibidos.xml", json);
                 }
                 else
                 {
-                    System.IO.File.WriteAllText(DownloadCfdi.ADD.ADDManager.GetTempDirectory(1) + "\\DocumentosEmitidos.xml", json);
+                    System.IO.File.WriteAllText(DownloadCfdi.ADD.ADDManager.GetTempDirectory((int)DocumentsTypeSAT.Emitted) + "\\DocumentosEmitidos.xml", json);
                 }
 
             }

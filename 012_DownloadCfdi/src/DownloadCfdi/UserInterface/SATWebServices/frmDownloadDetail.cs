@@ -5,12 +5,14 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DownloadCfdi.ADD;
+using DownloadCfdi.ADD.Entities;
 using DownloadCfdi.ADD.Utilities;
 using DownloadCfdi.Bitacora;
 using DownloadCfdi.SATWebServices;
 using DownloadCfdi.SATWebServices.Entities.Dto;
 using DownloadCfdi.SATWebServices.Entities.Status;
 using DownloadCfdi.Schemas.SATWebService;
+using LanvoDor.CfdiDownload.Client.Schema;
 
 namespace DownloadCfdi.UserInterface.SATWebServices
 {
@@ -102,14 +104,14 @@ namespace DownloadCfdi.UserInterface.SATWebServices
         {
             switch (statusId)
             {
-                case 5:
-                case 7:
+                case (int)StatusEnum.Listo:
+                case (int)StatusEnum.Descargado:
                     return "Terminado";
-                case 11:
-                case 13:
-                case 14:
+                case (int)StatusEnum.Error:
+                case (int)StatusEnum.Reintentando:
+                case (int)StatusEnum.Rechazada:
                     return "Fallida";
-                case 12:
+                case (int)StatusEnum.SatError:
                     return "Fallo SAT";
                 default:
                     return "Pendiente";
@@ -143,7 +145,7 @@ namespace DownloadCfdi.UserInterface.SATWebServices
 
             var documents = new ADDManager().ConvertXMLToDocuments(files, null);
             var issued = RequestType == "Emitido";
-            Serializer.SerializeObjectToFile(documents, ADDManager.GetTempDirectory(issued ? 5 : 6) + (issued ? @"\DocumentosWSEmitidos.xml" : @"\DocumentosWSRecibidos.xml"));
+            Serializer.SerializeObjectToFile(documents, ADDManager.GetTempDirectory(issued ? (int)DocumentsTypeSAT.EmitidosWS : (int)DocumentsTypeSAT.RecibidosWS) + (issued ? @"\DocumentosWSEmitidos.xml" : @"\DocumentosWSRecibidos.xml"));
 
             BitacoraWriter.SetFileData("rfcdescarga", _request.Rfc);
             BitacoraWriter.SetFileData("fechainicioproceso", DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"));
