@@ -35,7 +35,7 @@ namespace SATScrapper.UserInterface
         private List<Document> _loadDocuments;
         /// <summary>
         /// Static, so every instance of this form shares the configuration last read by a
-        /// constructor; button1_Click builds a second retriever from it.
+        /// constructor; DownloadCheckedRows_Click builds a second retriever from it.
         /// </summary>
         private static List<Configuration> _configurations;
         private Guid _companyGuid;
@@ -100,16 +100,16 @@ namespace SATScrapper.UserInterface
             if (companyGuid != Guid.Empty)
             {
                 string provider = "";
-                string sp = string.Empty;
+                string separator = string.Empty;
                 DownloadCfdi.ADD.ADDManager manager = new DownloadCfdi.ADD.ADDManager();
                 // SaciUri may or may not end in a slash; one is added only when missing so the
                 // service path joins as ".../storageRestServices" without a doubled or missing
                 // separator.
                 if (!manager.SaciUri.Last().Equals('/'))
                 {
-                    sp = "/";
+                    separator = "/";
                 }
-                DownloadCfdi.Add.Client.storageRestServices aServices = new DownloadCfdi.Add.Client.storageRestServices(companyGuid.ToString(), manager.SaciUri + sp + "storageRestServices");
+                DownloadCfdi.Add.Client.storageRestServices aServices = new DownloadCfdi.Add.Client.storageRestServices(companyGuid.ToString(), manager.SaciUri + separator + "storageRestServices");
 
                 DownloadCfdi.Add.Schemas.Storage.StorageInfo info = aServices.GetStorageInfo();
                 // A null info or null provider means the store server did not answer; the
@@ -218,20 +218,20 @@ namespace SATScrapper.UserInterface
                 aBox.Name = "textBox1";
                 aBox.Size = new System.Drawing.Size(284, 261);
                 aBox.TabIndex = 0;
-                using (Form okPacBox = new Form())
+                using (Form loadResultForm = new Form())
                 {
-                    okPacBox.Text = "Carga al ADD";
-                    okPacBox.Width = 800;
-                    okPacBox.Height = 200;
-                    okPacBox.StartPosition = FormStartPosition.CenterScreen;
-                    okPacBox.MaximizeBox = false;
-                    okPacBox.MinimizeBox = false;
+                    loadResultForm.Text = "Carga al ADD";
+                    loadResultForm.Width = 800;
+                    loadResultForm.Height = 200;
+                    loadResultForm.StartPosition = FormStartPosition.CenterScreen;
+                    loadResultForm.MaximizeBox = false;
+                    loadResultForm.MinimizeBox = false;
                     // Layout is resumed before the text box is added; the box is docked to fill,
                     // so it takes the dialog's full client area regardless.
-                    okPacBox.ResumeLayout(false);
-                    okPacBox.PerformLayout();
-                    okPacBox.Controls.Add(aBox);
-                    okPacBox.ShowDialog();
+                    loadResultForm.ResumeLayout(false);
+                    loadResultForm.PerformLayout();
+                    loadResultForm.Controls.Add(aBox);
+                    loadResultForm.ShowDialog();
                 }
 
             }
@@ -409,13 +409,13 @@ namespace SATScrapper.UserInterface
             {
                 // HH is a 24-hour clock, so runs at 09:15 and 21:15 on the same day get files of
                 // their own.
-                string newQName = @"C:\DescargaCFDI\"+ FileRfc + @"\Bitacoras descargas\Bitacora descarga " + DateTime.Now.ToString("yyyyMMdd_HH_mm") + ".txt";
+                string bitacoraPath = @"C:\DescargaCFDI\"+ FileRfc + @"\Bitacoras descargas\Bitacora descarga " + DateTime.Now.ToString("yyyyMMdd_HH_mm") + ".txt";
                  
-                BitacoraWriter.CopyFile(newQName);             
+                BitacoraWriter.CopyFile(bitacoraPath);             
                 // The running log is copied out first and then reset, so the next download starts
                 // a fresh log file.
                 BitacoraWriter.ResetNewFile();
-                System.Diagnostics.Process.Start("notepad.exe", newQName);
+                System.Diagnostics.Process.Start("notepad.exe", bitacoraPath);
             }
             this.Close();
         }
@@ -648,7 +648,7 @@ namespace SATScrapper.UserInterface
             LoadDocumentsToGrid(_documents);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void DownloadCheckedRows_Click(object sender, EventArgs e)
         {
             List<Document> selectedDocuments = new List<Document>();
             foreach(DataGridViewRow row in grdDocuments.Rows)
