@@ -104,7 +104,7 @@ namespace DownloadCfdi.UserInterface
             var processType = typeof(IProcess).Assembly.GetType(ProcessNamespace + providerType, true);
             // Processes that act on one page row take the row's value in their constructor.
             return processType.GetConstructor(new[] { typeof(object) }) != null
-                ? (IProcess)Activator.CreateInstance(processType, (object)documentType)
+                ? (IProcess)Activator.CreateInstance(processType, documentType)
                 : (IProcess)Activator.CreateInstance(processType);
         }
     }
