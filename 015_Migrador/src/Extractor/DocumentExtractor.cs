@@ -100,7 +100,7 @@ namespace Migrador.Extractor
                 string originalPath = docFile.Where(x => x.Key.Equals("Value")).Select(j => j.Value).FirstOrDefault();
                 document = documentHelper.getDocument(pathFile, "Document", docType, fieldsDoc, out results);
 
-                string guidDoc = results.Where(x => x.Key.Equals("Type")).Select(j => j.Value).FirstOrDefault();
+                string fileType = results.Where(x => x.Key.Equals("Type")).Select(j => j.Value).FirstOrDefault();
                 string contentFile = getContentFile(pathFile);
 
                 string fileName = string.Empty;
@@ -109,7 +109,7 @@ namespace Migrador.Extractor
                 // log.
                 Regex reg = new Regex("([a-zA-Z]*)");
                 Match m = reg.Match(docType);
-                DocumentType docTyp = (ContentManager.DocumentType)Enum.Parse(typeof(ContentManager.DocumentType), m.Value.Trim().ToUpper());
+                DocumentType documentType = (ContentManager.DocumentType)Enum.Parse(typeof(ContentManager.DocumentType), m.Value.Trim().ToUpper());
                 if(docType.ToLower().Equals("other"))
                 {
                     // Round-tripping through the serializer turns the text into a string before
@@ -117,7 +117,7 @@ namespace Migrador.Extractor
                     string base64Doc = Serializer.DeserializeObject<String>(Serializer.SerializeObject<String>(document));
                     // The original path is used as the file name only if it ends in a letter
                     // extension; otherwise the name is "<guid>.<type>".
-                    fileName = (documentHelper.isNameValid(originalPath)) ? originalPath : string.Format("{0}.{1}", guidDocument, guidDoc.ToLower());
+                    fileName = (documentHelper.isNameValid(originalPath)) ? originalPath : string.Format("{0}.{1}", guidDocument, fileType.ToLower());
                     byte[] bytesDoc = Convert.FromBase64String(base64Doc);
                     msDoc = new MemoryStream(bytesDoc);                    
                 } 
@@ -129,7 +129,7 @@ namespace Migrador.Extractor
                         document = string.Format("{0}{1}", "<?xml version=\"1.0\" encoding=\"utf-8\"?>", document);
                     }
 
-                    fileName = string.Format("{0}.{1}", guidDocument, guidDoc.ToLower());
+                    fileName = string.Format("{0}.{1}", guidDocument, fileType.ToLower());
                     byte[] bytesUtf8 = Encoding.UTF8.GetBytes(document);
                     msDoc = new MemoryStream(bytesUtf8);
                 }
@@ -139,7 +139,7 @@ namespace Migrador.Extractor
                 int result = insertDocument(guidDocument, docType, contentFile, pathFile);
                 if (result == 2)
                 {
-                    bool writeResult = contentStorage.writeContentDoc(_guidCompany, guidDocument, fileName, msDoc, docTyp.ToString(), timeStamp);
+                    bool writeResult = contentStorage.writeContentDoc(_guidCompany, guidDocument, fileName, msDoc, documentType.ToString(), timeStamp);
                     if (!writeResult)
                     {
                         LoggerMessage<DocumentExtractor>.loggerError(MethodBase.GetCurrentMethod().Name, string.Format("Error en la empresa: {0} con el contenido del documento: {1}", _guidCompany, fileName), this);

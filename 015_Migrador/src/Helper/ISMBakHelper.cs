@@ -132,7 +132,7 @@ namespace Migrador.Helper
                             reader.Read();
                             // Reads the first child node after the element start as the member
                             // index.
-                            string memeberIndex = reader.ReadInnerXml();
+                            string memberIndex = reader.ReadInnerXml();
                             reader.MoveToContent();
                             reader.ReadToFollowing("d2p1:guid");
                             string guid = reader.ReadInnerXml();
@@ -148,7 +148,7 @@ namespace Migrador.Helper
 
                             attributes.Add(new
                             {
-                                indexMember = memeberIndex,
+                                indexMember = memberIndex,
                                 memberGuid = guid,
                                 memberType = memberType,
                                 read = read,
