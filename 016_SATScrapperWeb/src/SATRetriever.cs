@@ -643,7 +643,7 @@ namespace SATScrapper.Web
 							// Half the current window in hours. A 10-day window (240 h) moves its
 							// end back 120 h, and the day, month and year strings are recomputed
 							// from the new end.
-							double DayTemp = lDifference.TotalHours / 2;
+							double HourTemp = lDifference.TotalHours / 2;
 							double secondsDifference = lDifference.TotalSeconds;
 							if (secondsDifference <= 1)
 							{
@@ -668,7 +668,7 @@ namespace SATScrapper.Web
 							}
 							else
 							{
-								lFechaFinalTemp = lFechaFinalTemp.AddHours(-DayTemp);
+								lFechaFinalTemp = lFechaFinalTemp.AddHours(-HourTemp);
 								YearEnd = lFechaFinalTemp.Year.ToString();
 								MonthEnd = lFechaFinalTemp.Month.ToString("00");
 								DayEnd = lFechaFinalTemp.Day.ToString("00");
@@ -791,16 +791,16 @@ namespace SATScrapper.Web
 		/// </summary>
 		private static CookieContainer getCookies(WebBrowser webBrowserContent)
 		{
-			Uri remisionActual = new Uri(webBrowserContent.Url.AbsoluteUri);
-			CookieContainer container = CookieValidation.GetUriCookieContainer(remisionActual);
-			CookieCollection temp = container.GetCookies(remisionActual);
+			Uri currentUri = new Uri(webBrowserContent.Url.AbsoluteUri);
+			CookieContainer container = CookieValidation.GetUriCookieContainer(currentUri);
+			CookieCollection temp = container.GetCookies(currentUri);
 			container.Add(temp);
 			return container;
 		}
 
 		private static List<Document> ReadDocumentsAll(String html)
 		{
-			List<Document> documentosCanc = new List<Document>();
+			List<Document> documentos = new List<Document>();
 			HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
 			doc.LoadHtml(html);
             try
@@ -848,7 +848,7 @@ namespace SATScrapper.Web
 							documentCancel.CancelationDate = node.ChildNodes[Convert.ToInt32(configuration.getSingleValueFromConfig("DateCancelacion"))].InnerText;
 							documentCancel.EstadoCancelacion = node.ChildNodes[11].InnerText;
 							documentCancel.UrlAcuseCancel = lUrlAcuse;
-							documentosCanc.Add(documentCancel);
+							documentos.Add(documentCancel);
 						}
 						if (node.SelectSingleNode(configuration.getSingleValueFromConfig("btnDescargaRow")) != null)
 						{
@@ -876,14 +876,14 @@ namespace SATScrapper.Web
 							document.State = node.ChildNodes[Convert.ToInt32(configuration.getSingleValueFromConfig("Estado"))].InnerText;
 							document.CancelationDate = node.ChildNodes[Convert.ToInt32(configuration.getSingleValueFromConfig("DateCancelacion"))].InnerText;
 							document.EstadoCancelacion = node.ChildNodes[13].InnerText;
-							documentosCanc.Add(document);
+							documentos.Add(document);
 
 						}
 					}
             }
             catch { }
 
-		return documentosCanc;
+		return documentos;
 
         }
 

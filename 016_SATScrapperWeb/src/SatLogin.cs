@@ -161,13 +161,13 @@ namespace SATScrapper.Web
             }
         }
 
-        public Boolean validateBrowser(String validateString, WebBrowser webBrowserLogin)
+        public Boolean validateBrowser(String validateString, WebBrowser webBrowser)
         {
             try
             {
-                if (webBrowserLogin.Document != null)
+                if (webBrowser.Document != null)
                 {
-                    return webBrowserLogin.Document.GetElementsByTagName("HTML")[0].OuterHtml.Contains(validateString);
+                    return webBrowser.Document.GetElementsByTagName("HTML")[0].OuterHtml.Contains(validateString);
                 }
                 else
                 {
