@@ -458,7 +458,7 @@ namespace SATScrapper.Web
 								if (nodes.Count >= 500)
 								{
 									TimeSpan lDifference = fechaFinDiaTemp.Subtract(fechaIniDia);
-									double HourTemp = (double)lDifference.TotalHours / 2;
+									double HourTemp = lDifference.TotalHours / 2;
 									double secondsDifference = lDifference.TotalSeconds;
 									// Once a window is one second or shorter it cannot usefully be
 									// split further, so its rows are taken as they are and the
@@ -529,10 +529,9 @@ namespace SATScrapper.Web
 				// Adjacent windows and the one-second fallback can list the same invoice more than
 				// once, so only the first row per UUID is kept. A cancelled row with a download
 				// button is listed twice: its first entry keeps the XML link of the second.
-				var Docs = (from document in documents
+				return (from document in documents
 							group document by document.UUID into uuidGroup
 							select uuidGroup.Aggregate((kept, next) => { if (kept.URL == "") kept.URL = next.URL; return kept; })).ToList();
-				return Docs;
 
                 
             }
@@ -731,10 +730,9 @@ namespace SATScrapper.Web
 
 			// Only the first row per UUID is kept, removing repeats from overlapping or retried
 			// windows.
-			var DocsDownload = (from document in documents
+			return (from document in documents
 													group document by document.UUID into uuidGroup
 													select uuidGroup.First()).ToList();
-			return DocsDownload;
 		
 
 	}
@@ -1185,7 +1183,6 @@ namespace SATScrapper.Web
 									catch (Exception exc)
 									{
 										System.Windows.Forms.MessageBox.Show(exc.Message);
-										string erro = exc.Message;
 									}
 								}
 								if (!string.IsNullOrEmpty(item.UrlAcuseCancel))
@@ -1198,7 +1195,6 @@ namespace SATScrapper.Web
 									catch (Exception exc)
 									{
 										System.Windows.Forms.MessageBox.Show(exc.Message);
-										string erro = exc.Message;
 									}
 								}
 								// A cancelled document with a receipt but no XML is counted as
@@ -1330,7 +1326,6 @@ namespace SATScrapper.Web
 								catch (Exception exc)
 								{
 									System.Windows.Forms.MessageBox.Show(exc.Message);
-									string erro = exc.Message;
 								}
 							}
 							if (itemCanceled.UrlAcuseCancel != "")
@@ -1343,7 +1338,6 @@ namespace SATScrapper.Web
 								catch (Exception exc)
 								{
 									System.Windows.Forms.MessageBox.Show(exc.Message);
-									string erro = exc.Message;
 								}
 							}
 
