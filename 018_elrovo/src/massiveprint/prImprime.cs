@@ -120,7 +120,7 @@ namespace massiveprint
             // stops early.
             TerminaDocumento();
 
-            prImprime frmPrinc = new prImprime(_ciParams,Reports,PathExe);
+            new prImprime(_ciParams,Reports,PathExe);
         }
 
         private CONTPAQiParams _ciParams = new CONTPAQiParams();
