@@ -1,5 +1,5 @@
 // Stand-in for the report engine's settings, which can't be had: it only keeps the values the
-// batch printer (018 prImprime) sets; the stand-in viewer reads no database and calls no host.
+// batch printer (src/massiveprint prImprime) sets; the stand-in viewer reads no database and calls no host.
 namespace CTiReports.RDL
 {
     public class CONTPAQiParams

@@ -9,7 +9,7 @@ using Xunit;
 namespace DownloadCfdi.Tests
 {
     /// <summary>
-    /// 018's batch printer through its Main, each run in a domain of its own because the results
+    /// src/massiveprint's batch printer through its Main, each run in a domain of its own because the results
     /// document is static. The print dialog is closed as soon as it shows, so nothing is printed.
     /// </summary>
     public class BatchPrinterTests
