@@ -1710,7 +1710,7 @@ namespace CFDStamp
 
             Session Sess = null;
 
-            string slmessage = string.Empty;
+            string storageName = string.Empty;
 
             try
             {
@@ -1748,11 +1748,11 @@ namespace CFDStamp
                 throw new ExceptionDSL(DSLErrorHandler.DSLErrorConvert(ex.CodeError).RalvoTorCode+"|"+ex.Message, ex.CodeError, ex);
             }
 
-            slmessage = DigitalStorage.StorageTypeList.getActualStorageName(session.ControlTagSaci.GuidDSL, STR_COMPANY, false);
-            if (String.IsNullOrWhiteSpace(slmessage))
+            storageName = DigitalStorage.StorageTypeList.getActualStorageName(session.ControlTagSaci.GuidDSL, STR_COMPANY, false);
+            if (String.IsNullOrWhiteSpace(storageName))
             {
                 DigitalStorage.DigitalStorage DS = new DigitalStorage.DigitalStorage();
-                slmessage = DigitalStorage.StorageTypeList.getActualStorageName(session.ControlTagSaci.GuidDSL, STR_COMPANY, false);
+                storageName = DigitalStorage.StorageTypeList.getActualStorageName(session.ControlTagSaci.GuidDSL, STR_COMPANY, false);
             }
 
             myparams.Parameters.Add(new Parameter() { Type = STR_SESSION, Key = "indexname", Value = session.ControlTagSaci.GuidDSL });
@@ -1763,7 +1763,7 @@ namespace CFDStamp
 
             try
             {
-                ProviderSemaphore.canProcessProviderException(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docId.ToString(), slmessage);
+                ProviderSemaphore.canProcessProviderException(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docId.ToString(), storageName);
             }
             catch (ExceptionDSL lex)
             {
@@ -1777,7 +1777,7 @@ namespace CFDStamp
             
             try
             {
-                if (slmessage.Equals("Lucene"))
+                if (storageName.Equals("Lucene"))
                 {
                     DigitalStorage.Context.DocumentStatus documentStatus = new DigitalStorage.DocumentStatusDS(docId, session.ControlTagSaci.GuidDSL).GetDocumentStatus();
                     if (Enum.IsDefined(typeof(MetadataEstatus), documentStatus.Status))
@@ -1793,7 +1793,7 @@ namespace CFDStamp
 
                 if (val == MetadataEstatus.Issued && !Convert.ToBoolean(myparams.GetParameterValue("document", "reprocesa")))
                 {   
-                    if (slmessage.Equals("Lucene"))
+                    if (storageName.Equals("Lucene"))
                     {
                         ((DigitalStorage.DocumentStatusBase)new DigitalStorage.DocumentStatusDS(docId, session.ControlTagSaci.GuidDSL)).SaveUpdateDocumentStatusError(new ExceptionDSL("", ""));
                     }
@@ -1807,7 +1807,7 @@ namespace CFDStamp
                 }
 
                 var type = myparams.GetParameterValue("document", "type");
-                if (!slmessage.Equals("Lucene"))
+                if (!storageName.Equals("Lucene"))
                 {
                     if (type.Equals("Nomina33", StringComparison.InvariantCultureIgnoreCase) || type.Equals("Retencion33", StringComparison.InvariantCultureIgnoreCase))
                     {
@@ -1822,10 +1822,10 @@ namespace CFDStamp
             }
             finally
             {
-                ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docId.ToString(), slmessage);
+                ProviderSemaphore.setValueProcess(session.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docId.ToString(), storageName);
             }
 
-            if (slmessage.Equals("Lucene"))
+            if (storageName.Equals("Lucene"))
             {
                 DigitalStorage.Context.DocumentStatus documentStatus = new DigitalStorage.DocumentStatusDS(docId, session.ControlTagSaci.GuidDSL).GetDocumentStatus();
                 if (Enum.IsDefined(typeof(MetadataEstatus), documentStatus.Status))
@@ -2127,7 +2127,7 @@ namespace CFDStamp
             Guid docid = Guid.NewGuid();
             ObSession oSession = SessionLoad(sessionId, System.Reflection.MethodBase.GetCurrentMethod());
             ProviderLock.canProcessExclusive(oSession.ControlTagSaci.GuidDSL, ProviderProcess.CancelGenericDocument);
-            string slmessage = string.Empty;
+            string storageName = string.Empty;
             try
             {
                 var doctype = (PACDocumentType)Enum.Parse(typeof(PACDocumentType), myparams.GetParameterValue("document", "type"));
@@ -2135,7 +2135,7 @@ namespace CFDStamp
                 var servicetype = myparams.GetParameterValue("service", "type");
 
                 new DigitalStorage.DigitalStorage();
-                slmessage = DigitalStorage.StorageTypeList.getActualStorageName(oSession.ControlTagSaci.GuidDSL, STR_COMPANY, false);
+                storageName = DigitalStorage.StorageTypeList.getActualStorageName(oSession.ControlTagSaci.GuidDSL, STR_COMPANY, false);
 
                 
                 Guid cert = new Guid();
@@ -2154,10 +2154,10 @@ namespace CFDStamp
                 }
                 catch { }
 
-                ProviderSemaphore.canProcessProviderException(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docid.ToString(), slmessage);
+                ProviderSemaphore.canProcessProviderException(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docid.ToString(), storageName);
                 if (string.IsNullOrWhiteSpace(servicetype) || servicetype.Equals("CFDI_3_3_CANCELACION_CFDI_RELACIONADO"))
                 {
-                    if (slmessage.Equals("Lucene"))
+                    if (storageName.Equals("Lucene"))
                     {
                         ((DigitalStorage.DocumentStatusBase)new DigitalStorage.DocumentStatusDS(docid, oSession.ControlTagSaci.GuidDSL)).SaveUpdateDocumentStatus(MetadataEstatus.Unprocessed);
                     }
@@ -2242,14 +2242,14 @@ namespace CFDStamp
             {
                 if (oSession != null)
                 {
-                    ProviderSemaphore.setValueProcess(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docid.ToString(), slmessage);
+                    ProviderSemaphore.setValueProcess(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docid.ToString(), storageName);
                 }
 
                 DSLErrorHandler.HandleError(ex, MethodBase.GetCurrentMethod().Name);
                 throw new ExceptionDSL(ex.Message,
                                         ex is ExceptionDSL ? ((ExceptionDSL)ex).CodeError : "12499");
             }
-            ProviderSemaphore.setValueProcess(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docid.ToString(), slmessage);
+            ProviderSemaphore.setValueProcess(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, docid.ToString(), storageName);
             return myresult.Serialize();
 
         }
@@ -2258,13 +2258,13 @@ namespace CFDStamp
         public ResultadoConsultaFolio SeguimientoCancelacionRetencion(string rfc, string Folio, string guidSession)
         {
             Guid idDocument = new Guid();
-            string semaphore = string.Empty;
+            string storageName = string.Empty;
             string cuentaPrametroLD = string.Empty;
             try
             {
                 ObSession oSession = SessionLoad(guidSession, System.Reflection.MethodBase.GetCurrentMethod());
-                semaphore = DigitalStorage.StorageTypeList.getActualStorageName(oSession.ControlTagSaci.GuidDSL, STR_COMPANY, false);
-                ProviderSemaphore.canProcessProviderException(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, idDocument.ToString(), semaphore);
+                storageName = DigitalStorage.StorageTypeList.getActualStorageName(oSession.ControlTagSaci.GuidDSL, STR_COMPANY, false);
+                ProviderSemaphore.canProcessProviderException(oSession.ControlTagSaci.GuidDSL, ProviderProcess.IssueGenericDocument, idDocument.ToString(), storageName);
                 cuentaPrametroLD = oSession.ControlTagSaci.GuidDSL;
 
                 if (oSession.ControlTagSaci != null)
@@ -2294,7 +2294,7 @@ namespace CFDStamp
             }
             finally
             {
-                ProviderSemaphore.setValueProcess(cuentaPrametroLD, ProviderProcess.IssueGenericDocument, idDocument.ToString(), semaphore);
+                ProviderSemaphore.setValueProcess(cuentaPrametroLD, ProviderProcess.IssueGenericDocument, idDocument.ToString(), storageName);
             }
             
         }
@@ -2354,9 +2354,9 @@ namespace CFDStamp
             Guid docid = new Guid(stampDocumentParameters.GetParameterValue("document", "id"));
             string indexname = stampDocumentParameters.GetParameterValue(STR_SESSION, "indexname");
 
-            string slmessage = string.Empty;
+            string storageName = string.Empty;
 
-            slmessage = DigitalStorage.StorageTypeList.getActualStorageName(obSession.ControlTagSaci.GuidDSL, STR_COMPANY, false);
+            storageName = DigitalStorage.StorageTypeList.getActualStorageName(obSession.ControlTagSaci.GuidDSL, STR_COMPANY, false);
 
             if (sdoctype.ToLower()=="retencion33")
             {
@@ -2389,7 +2389,7 @@ namespace CFDStamp
             {
                 Microsoft.Practices.EnterpriseLibrary.Logging.Logger.Write(new Microsoft.Practices.EnterpriseLibrary.Logging.LogEntry(DSLErrorHandler.GetDetailErrorMessageExeption(ex) + " || " + ex.StackTrace, "ExceptionHandling", 1, 1, System.Diagnostics.TraceEventType.Error, "QueueDocument", null));
 
-                if (slmessage.Equals("Lucene"))
+                if (storageName.Equals("Lucene"))
                 {
                     if (ex is ExceptionDSL)
                     {
