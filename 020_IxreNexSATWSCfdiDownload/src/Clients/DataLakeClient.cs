@@ -203,8 +203,8 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
                 List<GetStatusResultDto> statusList = GetStatusOfCollection(new List<Guid> { requestId });
                 // Polls once a second for up to 1000 attempts, roughly 1000 seconds plus request
                 // time; after that the last list is returned even if still Pendiente.
-                var retires = 1000;
-                while (statusList.Any(x => x.StatusId == CFDIRequestStatusEnum.Pendiente) && retires > 0)
+                var retries = 1000;
+                while (statusList.Any(x => x.StatusId == CFDIRequestStatusEnum.Pendiente) && retries > 0)
                 {
                     Task.Delay(1 * 1000).Wait();
                     // The poll runs on a pool thread and is awaited with Wait, so exceptions from
@@ -213,7 +213,7 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
                     {
                         statusList = GetStatusOfCollection(new List<Guid> { requestId });
                     }).Wait();
-                    retires--;
+                    retries--;
                 }
                 return statusList;
             }

@@ -19,20 +19,20 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
     {
         private MassiveDownloadClient _massiveDownloadClient;
         private IISVDownloadClient _downloadClient;
-        private CfdiDownloadParameter _cfdiParameterDownloadClient;
+        private CfdiDownloadParameter _config;
         private LanvoDor.CryptoGateway.Client.SecretsManagementClient _secretManageClient;
         private string _token;
 
         public void InitConfiguration(CfdiDownloadParameter configuration)
         {
             _token = configuration.Token;
-            _cfdiParameterDownloadClient = configuration;
+            _config = configuration;
             // The massive download client and the ISV download client share the same Url and
             // Token; only the secrets client uses UrlCriptoGateway.
-            _massiveDownloadClient = new MassiveDownloadClient( _cfdiParameterDownloadClient.Url, _cfdiParameterDownloadClient.Token);
-            _secretManageClient = new LanvoDor.CryptoGateway.Client.SecretsManagementClient(_cfdiParameterDownloadClient.UrlCriptoGateway);
+            _massiveDownloadClient = new MassiveDownloadClient( _config.Url, _config.Token);
+            _secretManageClient = new LanvoDor.CryptoGateway.Client.SecretsManagementClient(_config.UrlCriptoGateway);
 
-            _downloadClient = new ISVDownloadClient(_cfdiParameterDownloadClient.Url, _cfdiParameterDownloadClient.Token);
+            _downloadClient = new ISVDownloadClient(_config.Url, _config.Token);
         }
 
         public bool IsTypeOf(ClientType type)
@@ -55,11 +55,10 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
                     StartDate = cfdiRequest.StartDate,
                     EndDate = cfdiRequest.EndDate.AddHours(23).AddMinutes(59).AddSeconds(59),
                     InstanceID = null,
-                    RFC = _cfdiParameterDownloadClient.Rfc,
+                    RFC = _config.Rfc,
                     Type = (RequestTypeEnum)cfdiRequest.TypeRequest
                 };
-                var res = _massiveDownloadClient.RequestDownloadAsync(certificate, request).Result;
-                return res;
+                return _massiveDownloadClient.RequestDownloadAsync(certificate, request).Result;
             }
             catch (System.Net.WebException we)
             {
@@ -141,22 +140,22 @@ namespace IxreNex.SATWS.CfdiDownload.Clients
         /// </summary>
         private DecryptCertificateRequest prepareCertificate()
         {
-            var result = _secretManageClient.GetMasterKeyAsync(LanvoDor.CryptoGateway.Schema.MasterKeyType.TransportPrimaryMasterKey).Result;
+            var masterKey = _secretManageClient.GetMasterKeyAsync(LanvoDor.CryptoGateway.Schema.MasterKeyType.TransportPrimaryMasterKey).Result;
 
-            RSAParameters publicKey = LanvoDor.CryptoService.Common.KeyConversionMethods.PublicKeyFromBase64(result.Base64Key);
+            RSAParameters publicKey = LanvoDor.CryptoService.Common.KeyConversionMethods.PublicKeyFromBase64(masterKey.Base64Key);
 
             // PathCert and PathKey hold Base64 file contents, not file paths; invalid Base64
             // throws a FormatException.
-            var pathCert = Convert.FromBase64String(_cfdiParameterDownloadClient.PathCert);
-            var pathKey = Convert.FromBase64String(_cfdiParameterDownloadClient.PathKey);
-            byte[] passphrase = Encoding.UTF8.GetBytes(_cfdiParameterDownloadClient.Password);
+            var certificateBytes = Convert.FromBase64String(_config.PathCert);
+            var keyBytes = Convert.FromBase64String(_config.PathKey);
+            byte[] passphrase = Encoding.UTF8.GetBytes(_config.Password);
 
             LanvoDor.CryptoService.Common.CryptoUtils cryptoUtils = new LanvoDor.CryptoService.Common.CryptoUtils();
 
             var sessionKey = cryptoUtils.GenerateSessionKey(32);
 
-            var certEnc = cryptoUtils.Encrypt(pathCert, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AES, "plain text");
-            var keyEnc = cryptoUtils.Encrypt(pathKey, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AES, "plain text");
+            var certEnc = cryptoUtils.Encrypt(certificateBytes, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AES, "plain text");
+            var keyEnc = cryptoUtils.Encrypt(keyBytes, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AES, "plain text");
             var passEnc = cryptoUtils.Encrypt(passphrase, sessionKey, LanvoDor.CryptoService.Common.SymmetricEncryptionAlgorithm.AES, "plain text");
 
             // The algorithm passed in the result must match the one used to wrap the key, or the
